@@ -1,0 +1,53 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class LevelLoadButton9 : MonoBehaviour
+{
+	public GUISkin gSkin;
+
+	public GUISkin FinalPointSkin;
+
+	public Texture2D backdrop;
+
+	private bool isLoading;
+
+	public LevelLoadButton9() : base()
+	{
+		this.isLoading = false;
+	}
+
+	public virtual void OnGUI()
+	{
+		if (gSkin)
+		{
+			GUI.skin = this.gSkin;
+		}
+		else
+		{
+			Debug.Log("StartMenuGUI : GUI Skin object missing!");
+		}
+		GUIStyle gUIStyle = new GUIStyle();
+		gUIStyle.normal.background = this.backdrop;
+		if (GUI.Button(new Rect((float)Screen.width * (float)0.036, (float)Screen.height * (float)0.05, (float)Screen.width * (float)0.116, (float)Screen.height * (float)0.24), "\n"))
+		{
+			this.isLoading = true;
+			Application.LoadLevel(9);
+		}
+		if (this.isLoading)
+		{
+			GUI.matrix = Matrix4x4.TRS(new Vector3((float)0, (float)0, (float)0), Quaternion.identity, Vector3.one * (float)2);
+			GUI.Label(new Rect((float)Screen.width * (float)0.037, (float)Screen.height * (float)0.045, (float)400, (float)70), "Loading...", "mainMenuTitle");
+		}
+		if (FinalPointSkin)
+		{
+			GUI.skin = this.FinalPointSkin;
+		}
+		else
+		{
+			Debug.Log("StartMenuGUI : GUI Skin object missing!");
+		}
+	}
+}

@@ -1,0 +1,51 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class lev5guireal : MonoBehaviour
+{
+	public Transform plane;
+	public Transform FinalPoint;
+	public Transform DeadPoint;
+	public GUISkin gSkin;
+	public GUISkin FinalPointSkin;
+	public Texture2D backdrop;
+	private bool isLoading;
+	public lev5guireal()
+	{
+		isLoading = false;
+	}
+
+	public void OnGUI()
+	{
+		if( ( bool )gSkin )GUI.skin = gSkin; else Debug.Log( "StartMenuGUI : GUI Skin object missing!" );
+		GUIStyle gUIStyle = new GUIStyle();
+		gUIStyle.normal.background = backdrop;
+		if( GUI.Button( new Rect(( ( float )Screen.width * 0.954f ), ( ( float )Screen.height * 0.05f ), ( ( float )Screen.width * 0.982f ), ( ( float )Screen.height * 0.18f )), "\n" ))
+		{
+			isLoading = true;
+			Application.LoadLevel( 3 );
+		}
+		if( isLoading )
+		{
+			GUI.matrix = Matrix4x4.TRS( new Vector3(( float )0, ( float )0, ( float )0 ), Quaternion.identity, Vector3.one * ( float )2 );
+			GUI.Label( new Rect(( ( float )Screen.width * 0.037f ), ( ( float )Screen.height * 0.045f ), ( float )400, ( float )70 ), "Loading...", ( GUIStyle )"mainMenuTitle" );
+		}
+		if( ( bool )FinalPointSkin )GUI.skin = FinalPointSkin; else Debug.Log( "StartMenuGUI : GUI Skin object missing!" );
+		if( RuntimeServices.ToBool( RuntimeServices.GetProperty( FinalPoint.GetComponent( typeof( shot3script )), "FinalAchieved" )) && GUI.Button( new Rect(( ( float )Screen.width * 0.584f ), ( ( float )Screen.height * 0.38f ), ( ( float )Screen.width * 0.5f ), ( ( float )Screen.height * 0.31111112f )), "Next Level Code is:\nTHEFT5\n\n(Click to proceed)" ))
+		{
+			isLoading = true;
+			Application.LoadLevel( 30 );
+		}
+		if( RuntimeServices.ToBool( RuntimeServices.GetProperty( DeadPoint.GetComponent( typeof( rocketscript )), "IsDead" )) && GUI.Button( new Rect(( ( float )Screen.width * 0.584f ), ( ( float )Screen.height * 0.38f ), ( ( float )Screen.width * 0.5f ), ( ( float )Screen.height * 0.31111112f )), "You died ( IN EXPLOSION )...\n\n(Click to proceed)" ))
+		{
+			isLoading = true;
+			Application.LoadLevel( 29 );
+		}
+	}
+
+	public void Main()
+	{
+	}
+}

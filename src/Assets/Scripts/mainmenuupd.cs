@@ -1,0 +1,248 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class mainmenuupd : MonoBehaviour
+{
+	public Light light1;
+
+	public Transform dojcr1;
+
+	public Transform dojcr2;
+
+	public Transform FollowerA;
+
+	public Transform FollowerB;
+
+	public Transform FollowerC;
+
+	public float FollowerAStartY;
+
+	public float FollowerBStartY;
+
+	public float FollowerCStartY;
+
+	public int delta2;
+
+	public int passed;
+
+	public int StepIndex;
+
+	public int imax;
+
+	public int DOJpassed;
+
+	public int DOJlightpassed;
+
+	public float deltaDOJ;
+
+	public float DOJtime;
+
+	public int DOJadd;
+
+	public mainmenuupd() : base()
+	{
+		this.FollowerAStartY = (float)0.1;
+		this.FollowerBStartY = (float)0.1;
+		this.FollowerCStartY = (float)0.1;
+		this.delta2 = -100;
+		this.passed = 0;
+		this.StepIndex = 0;
+		this.imax = 0;
+		this.DOJpassed = 0;
+		this.DOJlightpassed = 0;
+		this.deltaDOJ = (float)0.1;
+		this.DOJtime = (float)0.03333;
+		this.DOJadd = 0;
+	}
+
+	public virtual IEnumerator OnTriggerStay(Collider other)
+	{
+		Vector3 position;
+		if (this.DOJlightpassed == 0)
+		{
+			this.DOJlightpassed = 1;
+			this.light1.intensity = (float)0.6171;
+			yield return new WaitForSeconds((float)3);
+			this.light1.intensity = (float)0;
+			yield return new WaitForSeconds((float)0.25);
+			this.DOJlightpassed = 0;
+		}
+		if (this.DOJpassed == 0)
+		{
+			this.DOJpassed = 1;
+			if (this.DOJadd == 1)
+			{
+				position = this.dojcr1.position;
+				position.y += this.deltaDOJ - (float)10000;
+				this.dojcr1.position = position;
+				position = this.dojcr1.position;
+				position.x += this.deltaDOJ;
+				this.dojcr1.position = position;
+				position = this.dojcr2.position;
+				position.y += this.deltaDOJ + (float)10000;
+				this.dojcr2.position = position;
+				position = this.dojcr2.position;
+				position.x += this.deltaDOJ;
+				this.dojcr2.position = position;
+				yield return new WaitForSeconds(this.DOJtime);
+				position = this.dojcr1.position;
+				position.y -= this.deltaDOJ - (float)10000;
+				this.dojcr1.position = position;
+				position = this.dojcr1.position;
+				position.x -= this.deltaDOJ;
+				this.dojcr1.position = position;
+				position = this.dojcr2.position;
+				position.y -= this.deltaDOJ + (float)10000;
+				this.dojcr2.position = position;
+				position = this.dojcr2.position;
+				position.x -= this.deltaDOJ;
+				this.dojcr2.position = position;
+				yield return new WaitForSeconds((float)3 * this.DOJtime);
+			}
+			position = this.dojcr1.position;
+			position.y += this.deltaDOJ - (float)10000;
+			this.dojcr1.position = position;
+			position = this.dojcr1.position;
+			position.x += this.deltaDOJ;
+			this.dojcr1.position = position;
+			position = this.dojcr2.position;
+			position.y += this.deltaDOJ + (float)10000;
+			this.dojcr2.position = position;
+			position = this.dojcr2.position;
+			position.x += this.deltaDOJ;
+			this.dojcr2.position = position;
+			yield return new WaitForSeconds(this.DOJtime);
+			position = this.dojcr1.position;
+			position.y -= this.deltaDOJ - (float)10000;
+			this.dojcr1.position = position;
+			position = this.dojcr1.position;
+			position.x -= this.deltaDOJ;
+			this.dojcr1.position = position;
+			position = this.dojcr2.position;
+			position.y -= this.deltaDOJ + (float)10000;
+			this.dojcr2.position = position;
+			position = this.dojcr2.position;
+			position.x -= this.deltaDOJ;
+			this.dojcr2.position = position;
+			yield return new WaitForSeconds(this.DOJtime);
+			if (this.DOJadd == 1)
+			{
+				position = this.dojcr1.position;
+				position.y += this.deltaDOJ - (float)10000;
+				this.dojcr1.position = position;
+				position = this.dojcr1.position;
+				position.x += this.deltaDOJ;
+				this.dojcr1.position = position;
+				position = this.dojcr2.position;
+				position.y += this.deltaDOJ + (float)10000;
+				this.dojcr2.position = position;
+				position = this.dojcr2.position;
+				position.x += this.deltaDOJ;
+				this.dojcr2.position = position;
+				yield return new WaitForSeconds((float)2 * this.DOJtime);
+				position = this.dojcr1.position;
+				position.y -= this.deltaDOJ - (float)10000;
+				this.dojcr1.position = position;
+				position = this.dojcr1.position;
+				position.x -= this.deltaDOJ;
+				this.dojcr1.position = position;
+				position = this.dojcr2.position;
+				position.y -= this.deltaDOJ + (float)10000;
+				this.dojcr2.position = position;
+				position = this.dojcr2.position;
+				position.x -= this.deltaDOJ;
+				this.dojcr2.position = position;
+				yield return new WaitForSeconds(this.DOJtime);
+			}
+			this.DOJpassed = 0;
+		}
+		if (this.passed == 0)
+		{
+			this.passed = 1;
+			this.imax = 10;
+			for (this.StepIndex = 0; this.StepIndex < this.imax; this.StepIndex++)
+			{
+				position = this.FollowerA.position;
+				position.y = (float)this.delta2;
+				this.FollowerA.position = position;
+				position = this.FollowerB.position;
+				position.y = (this.StepIndex % 2 == 0) ? this.FollowerBStartY : (float)this.delta2;
+				this.FollowerB.position = position;
+				position = this.FollowerC.position;
+				position.y = (float)this.delta2;
+				this.FollowerC.position = position;
+				yield return new WaitForSeconds((float)1.1 / (float)this.imax);
+			}
+			for (this.StepIndex = 0; this.StepIndex < this.imax; this.StepIndex++)
+			{
+				position = this.FollowerA.position;
+				position.y = (float)this.delta2;
+				this.FollowerA.position = position;
+				position = this.FollowerB.position;
+				position.y = (float)this.delta2;
+				this.FollowerB.position = position;
+				position = this.FollowerC.position;
+				position.y = (this.StepIndex % 2 == 0) ? this.FollowerCStartY : (float)this.delta2;
+				this.FollowerC.position = position;
+				yield return new WaitForSeconds((float)1.1 / (float)this.imax);
+			}
+			for (this.StepIndex = 0; this.StepIndex < this.imax; this.StepIndex++)
+			{
+				position = this.FollowerA.position;
+				position.y = (this.StepIndex % 2 == 0) ? this.FollowerAStartY : (float)this.delta2;
+				this.FollowerA.position = position;
+				position = this.FollowerB.position;
+				position.y = (float)this.delta2;
+				this.FollowerB.position = position;
+				position = this.FollowerC.position;
+				position.y = (float)this.delta2;
+				this.FollowerC.position = position;
+				yield return new WaitForSeconds((float)1.1 / (float)this.imax);
+			}
+			this.passed = 0;
+		}
+	}
+
+	public virtual void Start()
+	{
+		this.passed = 0;
+		this.FollowerAStartY = this.FollowerA.position.y;
+		this.FollowerBStartY = this.FollowerB.position.y;
+		this.FollowerCStartY = this.FollowerC.position.y;
+		int num = this.delta2;
+		Vector3 position = this.FollowerA.position;
+		float num2 = (float)num;
+		position.y = num2;
+		Vector3 vector2 = (this.FollowerA.position = position);
+		int num3 = this.delta2;
+		Vector3 position2 = this.FollowerB.position;
+		float num4 = (float)num3;
+		position2.y = num4;
+		Vector3 vector4 = (this.FollowerB.position = position2);
+		int num5 = this.delta2;
+		Vector3 position3 = this.FollowerC.position;
+		float num6 = (float)num5;
+		position3.y = num6;
+		Vector3 vector6 = (this.FollowerC.position = position3);
+		float num7 = this.dojcr1.position.x + (float)0.1;
+		Vector3 position4 = this.dojcr1.position;
+		float num8 = num7;
+		position4.x = num8;
+		Vector3 vector8 = (this.dojcr1.position = position4);
+		float num9 = this.dojcr1.position.y + (float)0.1;
+		Vector3 position5 = this.dojcr1.position;
+		float num10 = num9;
+		position5.y = num10;
+		Vector3 vector10 = (this.dojcr1.position = position5);
+		float num11 = this.dojcr2.position.y - (float)10000;
+		Vector3 position6 = this.dojcr2.position;
+		float num12 = num11;
+		position6.y = num12;
+		Vector3 vector11 = (this.dojcr2.position = position6);
+	}
+}

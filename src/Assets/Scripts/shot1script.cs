@@ -1,0 +1,136 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+[Serializable]
+public class shot1script : MonoBehaviour
+{
+	public AudioSource RadarSound;
+	public AudioSource mech;
+	public AudioSource ExplSound;
+	public AudioSource RocketSound;
+	public Transform JSIGN;
+	public Transform Signatures;
+	public Light PathLight;
+	public Transform RocketPath;
+	public float StepX;
+	public float StepY;
+	public float StepZ;
+	public int NJunit;
+	public int RJunit;
+	public int LoopIndex;
+	public ParticleEmitter block1fire;
+	public ParticleEmitter block1expl;
+	public Animation Judgeanime;
+	public Transform Judge;
+	public Transform Jpath2;
+	public Animation TankUp;
+	public Animation Rocket;
+	public Animation block2a;
+	public Animation Stone1a;
+	public Transform RocketY;
+	public int Engaged;
+	public Transform RadarNext;
+	public Transform RadarThis;
+	public shot1script()
+	{
+		StepX = 0.1f;
+		StepY = 0.1f;
+		StepZ = 0.1f;
+		NJunit = 50;
+		RJunit = 10;
+		LoopIndex = 0;
+		Engaged = 0;
+	}
+
+	private static void ShiftY( Transform target, float offset )
+	{
+		Vector3 position = target.position;
+		position.y = target.position.y + offset;
+		target.position = position;
+	}
+
+	public IEnumerator OnTriggerEnter(  Collider other )
+	{
+		if( ( bool )other.GetComponent( typeof( L5planei )) && Engaged == 0 )
+		{
+			Engaged = 1;
+			if( ( bool )mech )mech.Play();
+			TankUp.CrossFade( "shot1", 0.1f );
+			yield return new WaitForSeconds( ( float )2 );
+			ShiftY( RocketY, ( float )10000 );
+			if( ( bool )mech )mech.Stop();
+			if( ( bool )RocketSound )RocketSound.Play();
+			Rocket.CrossFade( "Take 001", 0.1f );
+			ShiftY( RocketPath, ( float )10000 );
+			PathLight.intensity = 6.65f;
+			yield return new WaitForSeconds( 3.5f );
+			PathLight.intensity = ( float )0;
+			ShiftY( RocketPath, ( float )-10000 );
+			if( ( bool )ExplSound )ExplSound.Play();
+			block2a.CrossFade( "1stwaive", 0.1f );
+			block1expl.emit = true;
+			yield return new WaitForSeconds( 3.5f - 1.6666666f );
+			Stone1a.CrossFade( "Take 001", 0.1f );
+			ShiftY( Signatures, ( float )-10000 );
+			ShiftY( JSIGN, ( float )-10000 );
+			Judgeanime.CrossFade( "scarydog", 0.1f );
+			yield return new WaitForSeconds( ( float )1 );
+			block1fire.emit = true;
+			yield return new WaitForSeconds( ( float )1 );
+			block1expl.emit = false;
+			yield return new WaitForSeconds( 2.8333333f );
+			ShiftY( RadarThis, ( float )-10000 );
+			ShiftY( JSIGN, ( float )10000 );
+			Judgeanime.CrossFade( "walk", 0.1f );
+			RJunit = 11;
+			for( LoopIndex = 0; LoopIndex < RJunit; LoopIndex++ )
+			{
+				Judge.Rotate( ( float )0, ( float )0, ( float )( 100 / RJunit ));
+				yield return new WaitForSeconds( 0.033333335f );
+			}
+			StepZ = ( Jpath2.position.z - Judge.position.z ) / ( 3 * NJunit - 1 );
+			StepX = ( Jpath2.position.x - Judge.position.x ) / ( 3 * NJunit - 1 );
+			for( LoopIndex = 0; LoopIndex < 3 * NJunit; LoopIndex++ )
+			{
+				Vector3 position = Judge.position;
+				position.x = Judge.position.x + StepX;
+				Judge.position = position;
+				position = Judge.position;
+				position.z = Judge.position.z + StepZ;
+				Judge.position = position;
+				yield return new WaitForSeconds( 0.033333335f );
+			}
+			for( LoopIndex = 0; LoopIndex < RJunit; LoopIndex++ )
+			{
+				Judge.Rotate( ( float )0, ( float )0, ( float )( -100 / RJunit ));
+				yield return new WaitForSeconds( 0.033333335f );
+			}
+			Judgeanime.CrossFade( "sstill2", 0.1f );
+			ShiftY( RadarNext, ( float )10000 );
+			if( ( bool )RadarSound )RadarSound.Play();
+		}
+	}
+
+	public void Start()
+	{
+		float num = RocketY.position.y - ( float )10000;
+		Vector3 position = RocketY.position;
+		float num2;
+		position.y = num2 = num;
+		Vector3 vector;
+		RocketY.position = vector = position;
+		num = RadarNext.position.y - ( float )10000;
+		position = RadarNext.position;
+		position.y = num2 = num;
+		RadarNext.position = vector = position;
+		num = RocketPath.position.y - ( float )10000;
+		position = RocketPath.position;
+		position.y = num2 = num;
+		RocketPath.position = vector = position;
+	}
+
+	public void Main()
+	{
+	}
+}

@@ -1,0 +1,39 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class lev4sguireal : MonoBehaviour
+{
+	public Transform FinalPoint;
+	public GUISkin gSkin;
+	public GUISkin FinalPointSkin;
+	public Texture2D backdrop;
+
+	private bool isLoading = false;
+
+	public void OnGUI()
+	{
+		if (gSkin) GUI.skin = gSkin; else Debug.Log("StartMenuGUI : GUI Skin object missing!");
+		GUIStyle buttonStyle = new GUIStyle();
+		buttonStyle.normal.background = backdrop;
+		if (GUI.Button(new Rect(Screen.width * 0.902f, Screen.height * 0.048f,Screen.width * 0.996f,Screen.height * 0.276f), "\n"))
+		{
+			isLoading = true;
+			Application.LoadLevel(3);
+		}
+
+		if (isLoading)
+		{
+			GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, Vector3.one * 2);
+			GUI.Label(new Rect(Screen.width * 0.037f, Screen.height * 0.045f, 400, 70), "Loading...", "mainMenuTitle");
+		}
+
+		if (FinalPointSkin) GUI.skin = FinalPointSkin; else Debug.Log("StartMenuGUI : GUI Skin object missing!");
+
+		if (this.FinalPoint.GetComponent<finall4>().ReachedFinal == 1 && GUI.Button(new Rect(Screen.width / 2, Screen.height / 2, Screen.width * 0.5f, Screen.height * 0.31111112f), "Next Level Code is:\nSTN40C\n\n(Click to continue)"))
+		{
+			isLoading = true;
+			Application.LoadLevel(25);
+		}
+	}
+}

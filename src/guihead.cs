@@ -1,0 +1,37 @@
+using UnityEngine;
+
+public class guihead : MonoBehaviour {
+	
+	public GUISkin gSkin, FinalPointSkin;
+	public Texture2D backdrop;
+	private bool isLoading=false;
+
+	
+	
+	void  OnGUI (){
+		if (gSkin){
+			GUI.skin = gSkin;
+		}else{
+			Debug.Log("StartMenuGUI : GUI Skin object missing!");
+		}
+		GUIStyle buttonBackground = new GUIStyle();
+		buttonBackground.normal.background = backdrop;
+		
+		
+		if (GUI.Button( new Rect(Screen.width*0.911f, Screen.height*0.01f, Screen.width*0.994f, Screen.height*0.211f), "\n")  ){
+			isLoading = true;
+			Application.LoadLevel(16);}
+		
+		if(isLoading){
+			GUI.matrix = Matrix4x4.TRS (new Vector3(0,0,0), Quaternion.identity, new Vector3 (2, 2, 2));
+			GUI.Label(new Rect(Screen.width*0.037f,Screen.height*0.045f,400,70), "Loading...", "mainMenuTitle");
+		}
+		
+		
+		if (FinalPointSkin){
+			GUI.skin = FinalPointSkin;
+		}else{
+			Debug.Log("StartMenuGUI : GUI Skin object missing!");
+		}	
+	}
+}
