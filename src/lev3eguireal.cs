@@ -35,7 +35,7 @@ public class lev3eguireal : MonoBehaviour
         else
             Debug.Log("StartMenuGUI : GUI Skin object missing!");
 
-        if (FinalPoint.GetComponent<finall3>().ReachedFinal)
+        if (FinalPoint.GetComponent<finall3>().ReachedFinal != 0)
         {
             isLoading = true;
             Application.LoadLevel(22);

@@ -32,7 +32,7 @@ public class buldeng : MonoBehaviour
 
     public IEnumerator OnTriggerEnter(Collider other)
     {
-        if (other.GetComponent<ThirdPersonStatus>() != null && locked == 0 && TrenogaLink.GetComponent<trashenc_trenoga1>().locked == 1)
+        if (other.GetComponent<ThirdPersonStatus>() != null && locked == 0 && TrenogaLink.GetComponent<trashenc_trenoga1_forl3>().locked == 1)
         {
             locked = 1;
             Vector3 keyShowPos = KeyShow.position;

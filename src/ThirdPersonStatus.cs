@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// The player's component: the trigger scripts know the player by it.
+public class ThirdPersonStatus : MonoBehaviour
+{
+}
