@@ -1,0 +1,56 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+// A: the intro switches, the skip and level buttons, the end screens and the main-menu backdrop.
+public class SceneFlowTests : Scene
+{
+	[Theory]
+	[InlineData(typeof(switch0), 24, 1)]
+	[InlineData(typeof(switch1), 30, 2)]
+	[InlineData(typeof(switch2), 14, 3)]
+	[InlineData(typeof(switchEYE), 15, 23)]
+	[InlineData(typeof(switchHT), 37, 21)]
+	[InlineData(typeof(switchhead), 28, 16)]
+	[InlineData(typeof(switchpw), 4, 24)]
+	public void TimedSwitchLoadsItsLevelAfterItsDelay(Type switchType, float delay, int level)
+	{
+		new GameObject("switch").AddComponent(switchType);
+		Engine.Run(delay - 0.1f);
+		Assert.Equal(-1, Application.loadedLevel);
+		Engine.Run(0.2f);
+		Assert.Equal(level, Application.loadedLevel);
+	}
+
+	[Theory]
+	[InlineData(typeof(StartMenuLevel12Button), 0.87f, 0.07f, 12)]
+	[InlineData(typeof(StartMenuLevel13Button), 0.87f, 0.07f, 13)]
+	[InlineData(typeof(StartMenuLevel17Button), 0.9f, 0.01f, 17)]
+	[InlineData(typeof(StartMenuLevel18Button), 0.9f, 0.01f, 18)]
+	[InlineData(typeof(StartMenuLevel19Button), 0.9f, 0.04f, 19)]
+	[InlineData(typeof(StartMenuLevel26Button), 0.9f, 0.07f, 26)]
+	[InlineData(typeof(StartMenuLevel27Button), 0.9f, 0.07f, 27)]
+	[InlineData(typeof(StartMenuLevel28Button), 0.9f, 0.07f, 28)]
+	[InlineData(typeof(StartMenuLevel32Button), 0.94f, 0.05f, 32)]
+	[InlineData(typeof(StartMenuLevel33Button), 0.94f, 0.05f, 33)]
+	[InlineData(typeof(StartMenuLevel40Button), 0.08f, 0.65f, 40)]
+	[InlineData(typeof(StartMenuLevel42Button), 0.71f, 0.1f, 42)]
+	[InlineData(typeof(LevelLoadButton5), 0.87f, 0.04f, 5)]
+	[InlineData(typeof(LevelLoadButton6), 0.87f, 0.04f, 6)]
+	[InlineData(typeof(LevelLoadButton8), 0.04f, 0.06f, 8)]
+	[InlineData(typeof(LevelLoadButton9), 0.04f, 0.06f, 9)]
+	[InlineData(typeof(LevelLoadButton11), 0.87f, 0.07f, 11)]
+	[InlineData(typeof(EyeMenu), 0.9f, 0.07f, 23)]
+	[InlineData(typeof(guihead), 0.92f, 0.02f, 16)]
+	[InlineData(typeof(intropw), 0.92f, 0.02f, 24)]
+	public void LevelButtonLoadsItsLevelOnAClickInsideIt(Type buttonType, float x, float y, int level)
+	{
+		new GameObject("menu").AddComponent(buttonType);
+		Assert.Contains("StartMenuGUI : GUI Skin object missing!", Logged(() => ClickAt(0, 0)));
+		Assert.Equal(-1, Application.loadedLevel);
+		Assert.DoesNotContain("Loading...", Engine.Shown);
+		Logged(() => ClickAt(x, y));
+		Assert.Equal(level, Application.loadedLevel);
+		Assert.Contains("Loading...", Engine.Shown);
+	}
+}
