@@ -53,4 +53,70 @@ public class SceneFlowTests : Scene
 		Assert.Equal(level, Application.loadedLevel);
 		Assert.Contains("Loading...", Engine.Shown);
 	}
+
+	[Fact]
+	public void EndScreensLoadTheirLevelAfterThePlayerEntersTheirTrigger()
+	{
+		end3_ end3 = Make<end3_>();
+		Make<EndScreenMenu>().CheckTime = end3.transform;
+		Engine.Step();
+		Engine.Enter(end3, Player());
+		Assert.InRange(Until(() => Application.loadedLevel == 3), 6.9f, 7.1f);
+
+		Engine.Clear();
+		endl5_1 endl5 = Make<endl5_1>();
+		Make<endl5camera>().CheckTime = endl5.transform;
+		Engine.Step();
+		Engine.Enter(endl5, Player());
+		Assert.InRange(Until(() => Application.loadedLevel == 31), 4.9f, 5.1f);
+	}
+
+	[Fact]
+	public void EndScreenLoadsAtOnceOnAClickInIt()
+	{
+		Make<EndScreenMenu>().CheckTime = Make<end3_>().transform;
+		ClickAt(0.5f, 0.5f);
+		Assert.Equal(-1, Application.loadedLevel);
+		ClickAt(0.6f, 0.8f);
+		Assert.Equal(3, Application.loadedLevel);
+	}
+
+	[Fact]
+	public void MainMenuBackdropFlashesTheLightCrossesAndFollowersWhileSomethingStays()
+	{
+		mainmenuupd menu = Wired<mainmenuupd>();
+		Place(menu.FollowerA, 0, 5, 0);
+		Place(menu.FollowerB, 0, 6, 0);
+		Place(menu.FollowerC, 0, 7, 0);
+		Place(menu.dojcr2, 0, 3, 0);
+		Engine.Step();
+		AssertAt(menu.FollowerA, 0, -100, 0);
+		AssertAt(menu.FollowerB, 0, -100, 0);
+		AssertAt(menu.FollowerC, 0, -100, 0);
+		AssertAt(menu.dojcr1, 0.1f, 0.1f, 0);
+		AssertAt(menu.dojcr2, 0, -9997, 0);
+
+		Engine.Enter(menu, new GameObject("visitor").AddComponent<Collider>());
+		Engine.Step();
+		Assert.Equal(0.6171f, menu.light1.intensity);
+		Engine.Step();
+		AssertAt(menu.dojcr1, 0.2f, -9999.8f, 0);
+		AssertAt(menu.dojcr2, 0.1f, 3.1f, 0);
+		Engine.Step();
+		AssertAt(menu.dojcr1, 0.1f, 0.1f, 0);
+		AssertAt(menu.dojcr2, 0, -9997, 0);
+
+		// Which followers stand at their start height, each time that changes.
+		System.Collections.Generic.List<string> shown = new System.Collections.Generic.List<string> { "B" };
+		float lightOff = -1;
+		while (shown.Count < 31)
+		{
+			Engine.Step();
+			if (lightOff < 0 && menu.light1.intensity == 0) lightOff = Time.time;
+			string up = (menu.FollowerA.position.y == 5 ? "A" : "") + (menu.FollowerB.position.y == 6 ? "B" : "") + (menu.FollowerC.position.y == 7 ? "C" : "");
+			if (up != shown[shown.Count - 1]) shown.Add(up);
+		}
+		Assert.Equal("B,,B,,B,,B,,B,,C,,C,,C,,C,,C,,A,,A,,A,,A,,A,,B", string.Join(",", shown));
+		Assert.InRange(lightOff, 3, 3.1f);
+	}
 }
