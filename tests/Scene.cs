@@ -50,6 +50,12 @@ public abstract class Scene
 		return Time.time - start;
 	}
 
+	// Keeps a list of the states seen, each time the state changes.
+	protected static void Note(System.Collections.Generic.List<string> seen, string now)
+	{
+		if (seen.Count == 0 || seen[seen.Count - 1] != now) seen.Add(now);
+	}
+
 	protected static string Logged(Action action)
 	{
 		TextWriter console = Console.Out;

@@ -113,8 +113,7 @@ public class SceneFlowTests : Scene
 		{
 			Engine.Step();
 			if (lightOff < 0 && menu.light1.intensity == 0) lightOff = Time.time;
-			string up = (menu.FollowerA.position.y == 5 ? "A" : "") + (menu.FollowerB.position.y == 6 ? "B" : "") + (menu.FollowerC.position.y == 7 ? "C" : "");
-			if (up != shown[shown.Count - 1]) shown.Add(up);
+			Note(shown, (menu.FollowerA.position.y == 5 ? "A" : "") + (menu.FollowerB.position.y == 6 ? "B" : "") + (menu.FollowerC.position.y == 7 ? "C" : ""));
 		}
 		Assert.Equal("B,,B,,B,,B,,B,,C,,C,,C,,C,,C,,A,,A,,A,,A,,A,,B", string.Join(",", shown));
 		Assert.InRange(lightOff, 3, 3.1f);
