@@ -3,7 +3,6 @@ using UnityEngine;
 [System.Serializable]
 public class UPDATEcubeL4 : MonoBehaviour {
 
-	[System.NonSerialized]
 	public int NUMBER = 1;
 
 	[System.NonSerialized]
