@@ -50,6 +50,16 @@ public abstract class Scene
 		return Time.time - start;
 	}
 
+	// Plays the given game time, looking at the scene after every frame.
+	protected static void Watch(float seconds, Action look)
+	{
+		for (float end = Time.time + seconds; Time.time < end;)
+		{
+			Engine.Step();
+			look();
+		}
+	}
+
 	// Keeps a list of the states seen, each time the state changes.
 	protected static void Note(System.Collections.Generic.List<string> seen, string now)
 	{
