@@ -282,12 +282,13 @@ public class Level4Tests : Scene
 		Assert.InRange(Until(() => cube.NUMBER == 696), 11.9f, 12.1f);
 		Assert.True(cube.audio.isPlaying);
 		AssertAt(cube.sucksgreen, 0, 5, 0);
-		Assert.True(cube.suckerdown.position.y <= -100);
 		Engine.Step();
 		Assert.Equal(1.69f, cube.light1.intensity);
 		Engine.Step();
 		Assert.Equal(1, final.Ready);
 		Assert.InRange(Until(() => cube.light1.intensity == 0), 0.9f, 1.1f);
+		// The 12 s wait runs once, however many frames the player stays: the sucker sinks 100 once.
+		Assert.Equal(-100, cube.suckerdown.position.y, 0.01f);
 
 		Engine.Enter(final, player);
 		Assert.Equal(1, final.ReachedFinal);

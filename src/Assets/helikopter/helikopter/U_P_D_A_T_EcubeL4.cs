@@ -32,6 +32,9 @@ public class UPDATEcubeL4 : MonoBehaviour {
 	[System.NonSerialized]
 	public int IsSuckerOn = 0;
 
+	[System.NonSerialized]
+	public int SuckerDownEngage = 0;
+
 	public ParticleEmitter EmitterRed;
 
 	public Transform _vin1;
@@ -405,8 +408,9 @@ public class UPDATEcubeL4 : MonoBehaviour {
 			}
 			((finall4)FinalPoint.GetComponent(typeof(finall4))).Ready = 1;
 		}
-		else if ( NUMBER == 2 )
+		else if ( NUMBER == 2 && SuckerDownEngage == 0 )
 		{
+			SuckerDownEngage = 1;
 			yield return new WaitForSeconds( 12 );
 			if ( audio )
 			{
