@@ -147,7 +147,7 @@ public class trashenc_trenoga1_forl3 : MonoBehaviour
                         if (IsWheeled != 0)
                         {
                             NonStraightWheels.localPosition = _UnvisibleCube.localPosition;
-                            StraightWheels.localPosition = new Vector3(NonStraightPosX, NonStraightPosY, NonStraightPosZ);
+                            StraightWheels.localPosition = new Vector3(StraightPosX, StraightPosY, StraightPosZ);
                         }
 
                         biny = biny - 1;
@@ -163,7 +163,7 @@ public class trashenc_trenoga1_forl3 : MonoBehaviour
                         if (IsWheeled != 0)
                         {
                             NonStraightWheels.localPosition = _UnvisibleCube.localPosition;
-                            StraightWheels.localPosition = new Vector3(NonStraightPosX, NonStraightPosY, NonStraightPosZ);
+                            StraightWheels.localPosition = new Vector3(StraightPosX, StraightPosY, StraightPosZ);
                         }
 
                         biny = biny + 1;

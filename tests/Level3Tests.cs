@@ -113,6 +113,26 @@ public class Level3Tests : Scene
 	}
 
 	[Fact]
+	public void WheeledBinShowsTheWheelsOfTheAxisItMovesAlong()
+	{
+		Collider player = Player();
+		trashenc_trenoga1_forl3 bin = Bin(player, 0);
+		bin.IsWheeled = 1;
+		Place(bin.StraightWheels, 1, 2, 3);
+		Place(bin.NonStraightWheels, 4, 5, 6);
+		Place(bin._UnvisibleCube, 0, -100, 0);
+		Engine.Step();
+		AssertAt(bin.NonStraightWheels, 0, -100, 0);
+		Push(bin, player, 0.5f, 0);
+		AssertAt(bin.StraightWheels, 0, -100, 0);
+		AssertAt(bin.NonStraightWheels, 4, 5, 6);
+		Push(bin, player, 0, 0.5f);
+		Assert.Equal(7, bin.biny);
+		AssertAt(bin.StraightWheels, 1, 2, 3);
+		AssertAt(bin.NonStraightWheels, 0, -100, 0);
+	}
+
+	[Fact]
 	public void BinStaysAgainstWallsAndWhileItMoves()
 	{
 		Collider player = Player();
