@@ -18,7 +18,7 @@ public class EyeMenu : MonoBehaviour {
 		buttonBackground.normal.background = backdrop;
 		
 		
-		if (GUI.Button( new Rect(Screen.width*0.887f, Screen.height*0.068f, Screen.width*0.968f, Screen.height*0.26f), "\n")  ){
+		if (GUI.Button( Rect.MinMaxRect(Screen.width*0.887f, Screen.height*0.068f, Screen.width*0.968f, Screen.height*0.26f), "\n")  ){
 			isLoading = true;
 			Application.LoadLevel(23);}
 		

@@ -16,7 +16,7 @@ public class StartMenuLevel13Button : MonoBehaviour {
 		}
 				GUIStyle style = new GUIStyle();
 		style.normal.background = backdrop;
-		if(GUI.Button(new Rect((Screen.width * 0.864f),(Screen.height * 0.064f),(Screen.width * 0.972f),(Screen.height * 0.264f)),"\n")) {
+		if(GUI.Button(Rect.MinMaxRect((Screen.width * 0.864f),(Screen.height * 0.064f),(Screen.width * 0.972f),(Screen.height * 0.264f)),"\n")) {
 			isLoading = true;
 						Application.LoadLevel(13);
 		}

@@ -16,7 +16,7 @@ public class StartMenuLevel18Button : MonoBehaviour {
 		}
 				GUIStyle style = new GUIStyle();
 		style.normal.background = backdrop;
-		if(GUI.Button(new Rect((Screen.width * 0.892f),(Screen.height * 0.000f),(Screen.width * 0.968f),(Screen.height * 0.194f)),"\n")) {
+		if(GUI.Button(Rect.MinMaxRect((Screen.width * 0.892f),(Screen.height * 0.000f),(Screen.width * 0.968f),(Screen.height * 0.194f)),"\n")) {
 			isLoading = true;
 						Application.LoadLevel(18);
 		}

@@ -16,7 +16,7 @@ public class StartMenuLevel19Button : MonoBehaviour {
 		}
 				GUIStyle style = new GUIStyle();
 		style.normal.background = backdrop;
-		if(GUI.Button(new Rect((Screen.width * 0.89f),(Screen.height * 0.034f),(Screen.width * 0.968f),(Screen.height * 0.218f)),"\n")) {
+		if(GUI.Button(Rect.MinMaxRect((Screen.width * 0.89f),(Screen.height * 0.034f),(Screen.width * 0.968f),(Screen.height * 0.218f)),"\n")) {
 			isLoading = true;
 						Application.LoadLevel(19);
 		}

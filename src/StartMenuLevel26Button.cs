@@ -16,7 +16,7 @@ public class StartMenuLevel26Button : MonoBehaviour {
 		}
 				GUIStyle style = new GUIStyle();
 		style.normal.background = backdrop;
-		if(GUI.Button(new Rect((Screen.width * 0.886f),(Screen.height * 0.059f),(Screen.width * 0.968f),(Screen.height * 0.251f)),"\n")) {
+		if(GUI.Button(Rect.MinMaxRect((Screen.width * 0.886f),(Screen.height * 0.059f),(Screen.width * 0.968f),(Screen.height * 0.251f)),"\n")) {
 			isLoading = true;
 						Application.LoadLevel(26);
 		}

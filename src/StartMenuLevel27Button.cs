@@ -16,7 +16,7 @@ public class StartMenuLevel27Button : MonoBehaviour {
 		}
 				GUIStyle style = new GUIStyle();
 		style.normal.background = backdrop;
-		if(GUI.Button(new Rect((Screen.width * 0.884f),(Screen.height * 0.061f),(Screen.width * 0.964f),(Screen.height * 0.253f)),"\n")) {
+		if(GUI.Button(Rect.MinMaxRect((Screen.width * 0.884f),(Screen.height * 0.061f),(Screen.width * 0.964f),(Screen.height * 0.253f)),"\n")) {
 			isLoading = true;
 						Application.LoadLevel(27);
 		}

@@ -16,7 +16,7 @@ public class StartMenuLevel28Button : MonoBehaviour {
 		}
 				GUIStyle style = new GUIStyle();
 		style.normal.background = backdrop;
-		if(GUI.Button(new Rect((Screen.width * 0.887f),(Screen.height * 0.062f),(Screen.width * 0.967f),(Screen.height * 0.253f)),"\n")) {
+		if(GUI.Button(Rect.MinMaxRect((Screen.width * 0.887f),(Screen.height * 0.062f),(Screen.width * 0.967f),(Screen.height * 0.253f)),"\n")) {
 			isLoading = true;
 						Application.LoadLevel(28);
 		}

@@ -16,7 +16,7 @@ public class StartMenuLevel32Button : MonoBehaviour {
 		}
 				GUIStyle style = new GUIStyle();
 		style.normal.background = backdrop;
-		if(GUI.Button(new Rect((Screen.width * 0.937f),(Screen.height * 0.041f),(Screen.width * 0.970f),(Screen.height * 0.173f)),"\n")) {
+		if(GUI.Button(Rect.MinMaxRect((Screen.width * 0.937f),(Screen.height * 0.041f),(Screen.width * 0.970f),(Screen.height * 0.173f)),"\n")) {
 			isLoading = true;
 						Application.LoadLevel(32);
 		}

@@ -16,7 +16,7 @@ public class StartMenuLevel33Button : MonoBehaviour {
 		}
 				GUIStyle style = new GUIStyle();
 		style.normal.background = backdrop;
-		if(GUI.Button(new Rect((Screen.width * 0.936f),(Screen.height * 0.046f),(Screen.width * 0.970f),(Screen.height * 0.180f)),"\n")) {
+		if(GUI.Button(Rect.MinMaxRect((Screen.width * 0.936f),(Screen.height * 0.046f),(Screen.width * 0.970f),(Screen.height * 0.180f)),"\n")) {
 			isLoading = true;
 						Application.LoadLevel(33);
 		}

@@ -16,7 +16,7 @@ public class StartMenuLevel40Button : MonoBehaviour {
 		}
 				GUIStyle style = new GUIStyle();
 		style.normal.background = backdrop;
-		if(GUI.Button(new Rect((Screen.width * 0.072f),(Screen.height * 0.642f),(Screen.width * 0.200f),(Screen.height * 0.736f)),"\n")) {
+		if(GUI.Button(Rect.MinMaxRect((Screen.width * 0.072f),(Screen.height * 0.642f),(Screen.width * 0.200f),(Screen.height * 0.736f)),"\n")) {
 			isLoading = true;
 						Application.LoadLevel(40);
 		}

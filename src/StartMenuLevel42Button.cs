@@ -16,7 +16,7 @@ public class StartMenuLevel42Button : MonoBehaviour {
 		}
 				GUIStyle style = new GUIStyle();
 		style.normal.background = backdrop;
-		if(GUI.Button(new Rect((Screen.width * 0.702f),(Screen.height * 0.09f),(Screen.width * 0.828f),(Screen.height * 0.186f)),"\n")) {
+		if(GUI.Button(Rect.MinMaxRect((Screen.width * 0.702f),(Screen.height * 0.09f),(Screen.width * 0.828f),(Screen.height * 0.186f)),"\n")) {
 			isLoading = true;
 						Application.LoadLevel(42);
 		}

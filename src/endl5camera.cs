@@ -20,7 +20,7 @@ public class endl5camera : MonoBehaviour {
 		buttonBackground.normal.background = backdrop;
 		
 		
-		if (GUI.Button( new Rect(Screen.width*0.536f, Screen.height*0.764f, Screen.width*0.99f, Screen.height*0.982f), "\n")||CheckTime.GetComponent<endl5_1>().next==1)
+		if (GUI.Button( Rect.MinMaxRect(Screen.width*0.536f, Screen.height*0.764f, Screen.width*0.99f, Screen.height*0.982f), "\n")||CheckTime.GetComponent<endl5_1>().next==1)
 		{
 			isLoading = true;
 			Application.LoadLevel(31);}

@@ -18,7 +18,7 @@ public class intropw : MonoBehaviour {
 		buttonBackground.normal.background = backdrop;
 		
 		
-		if (GUI.Button( new Rect(Screen.width*0.911f, Screen.height*0.01f, Screen.width*0.994f, Screen.height*0.211f), "\n")  ){
+		if (GUI.Button( Rect.MinMaxRect(Screen.width*0.911f, Screen.height*0.01f, Screen.width*0.994f, Screen.height*0.211f), "\n")  ){
 			isLoading = true;
 			Application.LoadLevel(24);}
 		

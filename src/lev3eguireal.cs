@@ -18,7 +18,7 @@ public class lev3eguireal : MonoBehaviour
         GUIStyle s = new GUIStyle();
         s.normal.background = backdrop;
 
-        if (GUI.Button(new Rect(Screen.width * 0.912f, Screen.height * 0.044f, Screen.width * 0.996f, Screen.height * 0.252f), "\n"))
+        if (GUI.Button(Rect.MinMaxRect(Screen.width * 0.912f, Screen.height * 0.044f, Screen.width * 0.996f, Screen.height * 0.252f), "\n"))
         {
             isLoading = true;
             Application.LoadLevel(22);

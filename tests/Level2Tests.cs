@@ -193,6 +193,8 @@ public class Level2Tests : Scene
 	public void LevelTwoBackButtonsLoadTheMenu()
 	{
 		Make<lev2guireal>().FinalPoint = Make<finalscript>().transform;
+		ClickAt(0.05f, 0.222f);
+		Assert.Equal(-1, Application.loadedLevel);
 		ClickAt(0.05f, 0.1f);
 		Assert.Equal(3, Application.loadedLevel);
 

@@ -380,6 +380,8 @@ public class Level3Tests : Scene
 		Assert.Contains("Next Level Code is:\n3BM7XT\n\n(Click to continue)", Engine.Shown);
 		ClickAt(0.75f, 0.6f);
 		Assert.Equal(14, Application.loadedLevel);
+		ClickAt(0.95f, 0.27f);
+		Assert.Equal(14, Application.loadedLevel);
 		ClickAt(0.95f, 0.1f);
 		Assert.Equal(3, Application.loadedLevel);
 	}

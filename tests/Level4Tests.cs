@@ -58,6 +58,8 @@ public class Level4Tests : Scene
 	public void FourBallsOnTheBedsCompleteTheLevel()
 	{
 		BuildLevel4();
+		ClickAt(0.95f, 0.3f);
+		Assert.Equal(-1, Application.loadedLevel);
 		ClickAt(0.95f, 0.1f);
 		Assert.Equal(3, Application.loadedLevel);
 		ballcontr first = Ball(1);

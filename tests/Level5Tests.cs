@@ -191,6 +191,8 @@ public class Level5Tests : Scene
 		Assert.DoesNotContain("Next Level Code is:\nTHEFT5\n\n(Click to proceed)", Engine.Shown);
 		ClickAt(0.7f, 0.5f);
 		Assert.Equal(29, Application.loadedLevel);
+		ClickAt(0.99f, 0.1f);
+		Assert.Equal(29, Application.loadedLevel);
 		ClickAt(0.97f, 0.1f);
 		Assert.Equal(3, Application.loadedLevel);
 	}
@@ -224,6 +226,8 @@ public class Level5Tests : Scene
 
 		Engine.Clear();
 		BuildLevel5(c => { });
+		ClickAt(0.975f, 0.2f);
+		Assert.Equal(-1, Application.loadedLevel);
 		ClickAt(0.9f, 0.2f);
 		Assert.Equal(29, Application.loadedLevel);
 	}

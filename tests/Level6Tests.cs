@@ -161,6 +161,8 @@ public class Level6Tests : Scene
 		Engine.Clear();
 		BuildLevel6(c => c.IsBathRoom = 1);
 		Menu<StartMenuBath>();
+		ClickAt(0.98f, 0.1f);
+		Assert.Equal(-1, Application.loadedLevel);
 		ClickAt(0.9f, 0.1f);
 		Assert.Equal(41, Application.loadedLevel);
 	}
@@ -229,6 +231,8 @@ public class Level6Tests : Scene
 	{
 		BuildLevel6(c => c.IsGameMode = 1);
 		Menu<StartMenuGUIl6>();
+		ClickAt(0.997f, 0.05f);
+		Assert.Equal(-1, Application.loadedLevel);
 		ClickAt(0.98f, 0.05f);
 		Assert.Equal(3, Application.loadedLevel);
 		cables cable = cube.TriggerCables.GetComponent<cables>();

@@ -23,30 +23,31 @@ public class SceneFlowTests : Scene
 	}
 
 	[Theory]
-	[InlineData(typeof(StartMenuLevel12Button), 0.87f, 0.07f, 12)]
-	[InlineData(typeof(StartMenuLevel13Button), 0.87f, 0.07f, 13)]
-	[InlineData(typeof(StartMenuLevel17Button), 0.9f, 0.01f, 17)]
-	[InlineData(typeof(StartMenuLevel18Button), 0.9f, 0.01f, 18)]
-	[InlineData(typeof(StartMenuLevel19Button), 0.9f, 0.04f, 19)]
-	[InlineData(typeof(StartMenuLevel26Button), 0.9f, 0.07f, 26)]
-	[InlineData(typeof(StartMenuLevel27Button), 0.9f, 0.07f, 27)]
-	[InlineData(typeof(StartMenuLevel28Button), 0.9f, 0.07f, 28)]
-	[InlineData(typeof(StartMenuLevel32Button), 0.94f, 0.05f, 32)]
-	[InlineData(typeof(StartMenuLevel33Button), 0.94f, 0.05f, 33)]
-	[InlineData(typeof(StartMenuLevel40Button), 0.08f, 0.65f, 40)]
-	[InlineData(typeof(StartMenuLevel42Button), 0.71f, 0.1f, 42)]
-	[InlineData(typeof(LevelLoadButton5), 0.87f, 0.04f, 5)]
-	[InlineData(typeof(LevelLoadButton6), 0.87f, 0.04f, 6)]
-	[InlineData(typeof(LevelLoadButton8), 0.04f, 0.06f, 8)]
-	[InlineData(typeof(LevelLoadButton9), 0.04f, 0.06f, 9)]
-	[InlineData(typeof(LevelLoadButton11), 0.87f, 0.07f, 11)]
-	[InlineData(typeof(EyeMenu), 0.9f, 0.07f, 23)]
-	[InlineData(typeof(guihead), 0.92f, 0.02f, 16)]
-	[InlineData(typeof(intropw), 0.92f, 0.02f, 24)]
-	public void LevelButtonLoadsItsLevelOnAClickInsideIt(Type buttonType, float x, float y, int level)
+	[InlineData(typeof(StartMenuLevel12Button), 0.87f, 0.07f, 12, 0.972f)]
+	[InlineData(typeof(StartMenuLevel13Button), 0.87f, 0.07f, 13, 0.972f)]
+	[InlineData(typeof(StartMenuLevel17Button), 0.9f, 0.01f, 17, 0.968f)]
+	[InlineData(typeof(StartMenuLevel18Button), 0.9f, 0.01f, 18, 0.968f)]
+	[InlineData(typeof(StartMenuLevel19Button), 0.9f, 0.04f, 19, 0.968f)]
+	[InlineData(typeof(StartMenuLevel26Button), 0.9f, 0.07f, 26, 0.968f)]
+	[InlineData(typeof(StartMenuLevel27Button), 0.9f, 0.07f, 27, 0.964f)]
+	[InlineData(typeof(StartMenuLevel28Button), 0.9f, 0.07f, 28, 0.967f)]
+	[InlineData(typeof(StartMenuLevel32Button), 0.94f, 0.05f, 32, 0.97f)]
+	[InlineData(typeof(StartMenuLevel33Button), 0.94f, 0.05f, 33, 0.97f)]
+	[InlineData(typeof(StartMenuLevel40Button), 0.08f, 0.65f, 40, 0.2f)]
+	[InlineData(typeof(StartMenuLevel42Button), 0.71f, 0.1f, 42, 0.828f)]
+	[InlineData(typeof(LevelLoadButton5), 0.87f, 0.04f, 5, 0.972f)]
+	[InlineData(typeof(LevelLoadButton6), 0.87f, 0.04f, 6, 0.972f)]
+	[InlineData(typeof(LevelLoadButton8), 0.04f, 0.06f, 8, 0.116f)]
+	[InlineData(typeof(LevelLoadButton9), 0.04f, 0.06f, 9, 0.116f)]
+	[InlineData(typeof(LevelLoadButton11), 0.87f, 0.07f, 11, 0.972f)]
+	[InlineData(typeof(EyeMenu), 0.9f, 0.07f, 23, 0.968f)]
+	[InlineData(typeof(guihead), 0.92f, 0.02f, 16, 0.994f)]
+	[InlineData(typeof(intropw), 0.92f, 0.02f, 24, 0.994f)]
+	public void LevelButtonLoadsItsLevelOnAClickInsideIt(Type buttonType, float x, float y, int level, float right)
 	{
 		new GameObject("menu").AddComponent(buttonType);
-		Assert.Contains("StartMenuGUI : GUI Skin object missing!", Logged(() => ClickAt(0, 0)));
+		// Just right of the button's right edge is outside it.
+		Assert.Contains("StartMenuGUI : GUI Skin object missing!", Logged(() => ClickAt(right + 0.005f, y)));
 		Assert.Equal(-1, Application.loadedLevel);
 		Assert.DoesNotContain("Loading...", Engine.Shown);
 		Logged(() => ClickAt(x, y));
@@ -76,6 +77,8 @@ public class SceneFlowTests : Scene
 	{
 		Make<EndScreenMenu>().CheckTime = Make<end3_>().transform;
 		ClickAt(0.5f, 0.5f);
+		Assert.Equal(-1, Application.loadedLevel);
+		ClickAt(0.995f, 0.8f);
 		Assert.Equal(-1, Application.loadedLevel);
 		ClickAt(0.6f, 0.8f);
 		Assert.Equal(3, Application.loadedLevel);

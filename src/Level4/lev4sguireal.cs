@@ -16,7 +16,7 @@ public class lev4sguireal : MonoBehaviour
 		if (gSkin) GUI.skin = gSkin; else Debug.Log("StartMenuGUI : GUI Skin object missing!");
 		GUIStyle buttonStyle = new GUIStyle();
 		buttonStyle.normal.background = backdrop;
-		if (GUI.Button(new Rect(Screen.width * 0.902f, Screen.height * 0.048f,Screen.width * 0.996f,Screen.height * 0.276f), "\n"))
+		if (GUI.Button(Rect.MinMaxRect(Screen.width * 0.902f, Screen.height * 0.048f,Screen.width * 0.996f,Screen.height * 0.276f), "\n"))
 		{
 			isLoading = true;
 			Application.LoadLevel(3);

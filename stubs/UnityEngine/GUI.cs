@@ -21,6 +21,8 @@ namespace UnityEngine
 			this.height = height;
 		}
 
+		public static Rect MinMaxRect(float xmin, float ymin, float xmax, float ymax) => new Rect(xmin, ymin, xmax - xmin, ymax - ymin);
+
 		internal bool Contains(Vector3 point) => point.x >= x && point.x < x + width && point.y >= y && point.y < y + height;
 	}
 

@@ -31,7 +31,7 @@ public class LevelLoadButton6 : MonoBehaviour
 		}
 		GUIStyle gUIStyle = new GUIStyle();
 		gUIStyle.normal.background = this.backdrop;
-		if (GUI.Button(new Rect((float)Screen.width * (float)0.866, (float)Screen.height * (float)0.038, (float)Screen.width * (float)0.972, (float)Screen.height * (float)0.232), "\n"))
+		if (GUI.Button(Rect.MinMaxRect((float)Screen.width * (float)0.866, (float)Screen.height * (float)0.038, (float)Screen.width * (float)0.972, (float)Screen.height * (float)0.232), "\n"))
 		{
 			this.isLoading = true;
 			Application.LoadLevel(6);

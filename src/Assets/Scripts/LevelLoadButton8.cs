@@ -31,7 +31,7 @@ public class LevelLoadButton8 : MonoBehaviour
 		}
 		GUIStyle gUIStyle = new GUIStyle();
 		gUIStyle.normal.background = this.backdrop;
-		if (GUI.Button(new Rect((float)Screen.width * (float)0.036, (float)Screen.height * (float)0.05, (float)Screen.width * (float)0.116, (float)Screen.height * (float)0.24), "\n"))
+		if (GUI.Button(Rect.MinMaxRect((float)Screen.width * (float)0.036, (float)Screen.height * (float)0.05, (float)Screen.width * (float)0.116, (float)Screen.height * (float)0.24), "\n"))
 		{
 			this.isLoading = true;
 			Application.LoadLevel(8);

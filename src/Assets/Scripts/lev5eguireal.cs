@@ -23,7 +23,7 @@ public class lev5eguireal : MonoBehaviour
 		if( ( bool )gSkin )GUI.skin = gSkin; else Debug.Log( "StartMenuGUI : GUI Skin object missing!" );
 		GUIStyle gUIStyle = new GUIStyle();
 		gUIStyle.normal.background = backdrop;
-		if( GUI.Button( new Rect(( ( float )Screen.width * 0.88f ), ( ( float )Screen.height * 0.104f ), ( ( float )Screen.width * 0.966f ), ( ( float )Screen.height * 0.306f )), "100\n" ))
+		if( GUI.Button( Rect.MinMaxRect(( ( float )Screen.width * 0.88f ), ( ( float )Screen.height * 0.104f ), ( ( float )Screen.width * 0.966f ), ( ( float )Screen.height * 0.306f )), "100\n" ))
 		{
 			isLoading = true;
 			Application.LoadLevel( 29 );

@@ -22,7 +22,7 @@ public class lev5guireal : MonoBehaviour
 		if( ( bool )gSkin )GUI.skin = gSkin; else Debug.Log( "StartMenuGUI : GUI Skin object missing!" );
 		GUIStyle gUIStyle = new GUIStyle();
 		gUIStyle.normal.background = backdrop;
-		if( GUI.Button( new Rect(( ( float )Screen.width * 0.954f ), ( ( float )Screen.height * 0.05f ), ( ( float )Screen.width * 0.982f ), ( ( float )Screen.height * 0.18f )), "\n" ))
+		if( GUI.Button( Rect.MinMaxRect(( ( float )Screen.width * 0.954f ), ( ( float )Screen.height * 0.05f ), ( ( float )Screen.width * 0.982f ), ( ( float )Screen.height * 0.18f )), "\n" ))
 		{
 			isLoading = true;
 			Application.LoadLevel( 3 );

@@ -25,7 +25,7 @@ public class lev3guireal : MonoBehaviour
 		else Debug.Log("StartMenuGUI : GUI Skin object missing!");
 		GUIStyle style = new GUIStyle();
 		style.normal.background = backdrop;
-		if (GUI.Button(new Rect((float)Screen.width * (float)0.912, (float)Screen.height * (float)0.044, (float)Screen.width * (float)0.996, (float)Screen.height * (float)0.252), "\n"))
+		if (GUI.Button(Rect.MinMaxRect((float)Screen.width * (float)0.912, (float)Screen.height * (float)0.044, (float)Screen.width * (float)0.996, (float)Screen.height * (float)0.252), "\n"))
 		{
 			isLoading = true;
 			Application.LoadLevel(3);

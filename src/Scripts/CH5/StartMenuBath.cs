@@ -17,7 +17,7 @@ public class StartMenuBath : MonoBehaviour
 		GUIStyle backStyle = new GUIStyle();
 		backStyle.normal.background = backdrop;
 	
-	   if(GUI.Button(new Rect(Screen.width*0.84f, Screen.height*0.072f, Screen.width*0.972f, Screen.height*0.176f), "\n")) 
+	   if(GUI.Button(Rect.MinMaxRect(Screen.width*0.84f, Screen.height*0.072f, Screen.width*0.972f, Screen.height*0.176f), "\n")) 
 			{
 				isLoading = true;
 				Application.LoadLevel(41);

@@ -19,7 +19,7 @@ public class lev2gui : MonoBehaviour
         GUIStyle customButton = new GUIStyle();
         customButton.normal.background = backdrop;
 
-        if (GUI.Button(new Rect(Screen.width * 0.912f, Screen.height * 0.002f, Screen.width * 0.998f, Screen.height * 0.21f), "\n"))
+        if (GUI.Button(Rect.MinMaxRect(Screen.width * 0.912f, Screen.height * 0.002f, Screen.width * 0.998f, Screen.height * 0.21f), "\n"))
         {
             isLoading = true;
             Application.LoadLevel(3);

@@ -19,7 +19,7 @@ public class lev2guireal : MonoBehaviour
         GUIStyle customButton = new GUIStyle();
         customButton.normal.background = backdrop;
 
-        if (GUI.Button(new Rect(Screen.width * 0, Screen.height * 0.008f, Screen.width * 0.092f, Screen.height * 0.218f), "\n"))
+        if (GUI.Button(Rect.MinMaxRect(Screen.width * 0, Screen.height * 0.008f, Screen.width * 0.092f, Screen.height * 0.218f), "\n"))
         {
             isLoading = true;
             Application.LoadLevel(3);

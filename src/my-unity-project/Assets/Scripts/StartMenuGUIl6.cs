@@ -32,7 +32,7 @@ public class StartMenuGUIl6 : UnityEngine.MonoBehaviour
 		}
 		UnityEngine.GUIStyle backdropStyle = new UnityEngine.GUIStyle();
 		backdropStyle.normal.background = this.backdrop;
-		if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.97f, UnityEngine.Screen.height * 0.02f, UnityEngine.Screen.width * 0.994f, UnityEngine.Screen.height * 0.14f), "\n"))
+		if (UnityEngine.GUI.Button(UnityEngine.Rect.MinMaxRect(UnityEngine.Screen.width * 0.97f, UnityEngine.Screen.height * 0.02f, UnityEngine.Screen.width * 0.994f, UnityEngine.Screen.height * 0.14f), "\n"))
 		{
 			this.isLoading = true;
 			UnityEngine.Application.LoadLevel(3);
