@@ -284,6 +284,7 @@ public class Level4Tests : Scene
 		Assert.InRange(Until(() => cube.NUMBER == 696), 11.9f, 12.1f);
 		Assert.True(cube.audio.isPlaying);
 		AssertAt(cube.sucksgreen, 0, 5, 0);
+		Assert.Equal(-100, cube.suckerdown.position.y, 0.01f);
 		Engine.Step();
 		Assert.Equal(1.69f, cube.light1.intensity);
 		Engine.Step();
