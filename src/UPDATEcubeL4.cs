@@ -406,7 +406,7 @@ public class UPDATEcubeL4 : MonoBehaviour {
 				yield return new WaitForSeconds( 0.5f );
 				EscapeLightPassed = 0;
 			}
-			((finall4)FinalPoint.GetComponent(typeof(finall4))).Ready = 1;
+			FinalPoint.GetComponent<finall4>().Ready = 1;
 		}
 		else if ( NUMBER == 2 && SuckerDownEngage == 0 )
 		{

@@ -126,12 +126,12 @@ public class ballhyper : MonoBehaviour
 				IsCreatureHandled = 1;
 				creaturea.CrossFade("yadro", 0.1f);
 				creaturea.wrapMode = WrapMode.Loop;
-				((creature00)crtrigger.GetComponent(typeof(creature00))).Suspended = 1;
-				((creature00)crtrigger.GetComponent(typeof(creature00))).TotallyOff = 1;
-				((yelrobotignite)balltrigger0.GetComponent(typeof(yelrobotignite))).locked2 = 1;
+				crtrigger.GetComponent<creature00>().Suspended = 1;
+				crtrigger.GetComponent<creature00>().TotallyOff = 1;
+				balltrigger0.GetComponent<yelrobotignite>().locked2 = 1;
 				yield break;
 			}
-			else if (((trashenc_trenoga1_forl3)bdt.GetComponent(typeof(trashenc_trenoga1_forl3))).binx == 4)
+			else if (bdt.GetComponent<trashenc_trenoga1_forl3>().binx == 4)
 			{
 				stepCount = 12;
 				ballanime.Stop();
@@ -139,21 +139,21 @@ public class ballhyper : MonoBehaviour
 				for (int step = 0; step < stepCount; ++step)
 				{
 					ball.position = new Vector3(ball.position.x + alpha, ball.position.y, ball.position.z);
-					if (((trashenc_trenoga1_forl3)bdt.GetComponent(typeof(trashenc_trenoga1_forl3))).biny == 7)
+					if (bdt.GetComponent<trashenc_trenoga1_forl3>().biny == 7)
 					{
 						IsBallOnCreature = 1;
 						if (IsCreatureHandled == 1) creature.position = new Vector3(creature.position.x + alpha, creature.position.y, creature.position.z);
 					}
 					yield return new WaitForSeconds(0.033333335f);
 				}
-				if (((creature00)crtrigger.GetComponent(typeof(creature00))).TotallyOff == 1) ((UPDATEcubeL3)UpdCube.GetComponent(typeof(UPDATEcubeL3))).ldtotallydone = 1;
+				if (crtrigger.GetComponent<creature00>().TotallyOff == 1) UpdCube.GetComponent<UPDATEcubeL3>().ldtotallydone = 1;
 			}
 			if (IsCreatureHandled == 1)
 			{
 				FinalEmitter.emit = true;
 				clipldwall.position = spawnPoint.position;
 			}
-			if (((trashenc_trenoga1_forl3)bin.GetComponent(typeof(trashenc_trenoga1_forl3))).Suspended != 0) yield break;
+			if (bin.GetComponent<trashenc_trenoga1_forl3>().Suspended != 0) yield break;
 			if (locked == 0)
 			{
 				locked = 1;
@@ -163,11 +163,11 @@ public class ballhyper : MonoBehaviour
 				stepCount = 10;
 				byold = ball.position.y;
 				alpha = -3;
-				stepDeltaX = ((((((trashenc_trenoga1_forl3)bin.GetComponent(typeof(trashenc_trenoga1_forl3))).StartPosX * 1) - bin.position.x) / (stepCount + 1)));
-				stepDeltaY = ((((((trashenc_trenoga1_forl3)bin.GetComponent(typeof(trashenc_trenoga1_forl3))).StartPosY * 1) - bin.position.y) / (stepCount + 1)));
-				stepDeltaZ = ((((((trashenc_trenoga1_forl3)bin.GetComponent(typeof(trashenc_trenoga1_forl3))).StartPosZ * 1) - bin.position.z) / (stepCount + 1)));
+				stepDeltaX = ((((bin.GetComponent<trashenc_trenoga1_forl3>().StartPosX * 1) - bin.position.x) / (stepCount + 1)));
+				stepDeltaY = ((((bin.GetComponent<trashenc_trenoga1_forl3>().StartPosY * 1) - bin.position.y) / (stepCount + 1)));
+				stepDeltaZ = ((((bin.GetComponent<trashenc_trenoga1_forl3>().StartPosZ * 1) - bin.position.z) / (stepCount + 1)));
 				BinAngle = 360;
-				if (((trashenc_trenoga1_forl3)bin.GetComponent(typeof(trashenc_trenoga1_forl3))).binx == 4 && ((trashenc_trenoga1_forl3)bin.GetComponent(typeof(trashenc_trenoga1_forl3))).biny == 6)
+				if (bin.GetComponent<trashenc_trenoga1_forl3>().binx == 4 && bin.GetComponent<trashenc_trenoga1_forl3>().biny == 6)
 				{
 					stepDeltaX = dimx * -1 / (stepCount + 1);
 					stepDeltaY = 0;
@@ -176,7 +176,7 @@ public class ballhyper : MonoBehaviour
 				}
 				for (int step = 0; step < stepCount + 0.5f; ++step)
 				{
-					if (step == stepCount / 2 && ((trashenc_trenoga1_forl3)bin.GetComponent(typeof(trashenc_trenoga1_forl3))).binx == 4 && ((trashenc_trenoga1_forl3)bin.GetComponent(typeof(trashenc_trenoga1_forl3))).biny == 6)
+					if (step == stepCount / 2 && bin.GetComponent<trashenc_trenoga1_forl3>().binx == 4 && bin.GetComponent<trashenc_trenoga1_forl3>().biny == 6)
 					{
 						if (null != vedrofall) vedrofall.Play();
 						vedrokodakanime.CrossFade("vedrofall", 0.1f);
@@ -195,10 +195,10 @@ public class ballhyper : MonoBehaviour
 				{
 					ball.position = new Vector3(ball.position.x, byold + ((4 * jumpHeight2) * (step * (stepCount - step))) / (stepCount * stepCount), ball.position.z);
 					ball.position = new Vector3(ball.position.x, ball.position.y, ball.position.z + alpha);
-					if (((trashenc_trenoga1_forl3)bin.GetComponent(typeof(trashenc_trenoga1_forl3))).binx == 4 && ((trashenc_trenoga1_forl3)bin.GetComponent(typeof(trashenc_trenoga1_forl3))).biny == 6) bin.Rotate(0, 0, -105 / (stepCount + 1));
+					if (bin.GetComponent<trashenc_trenoga1_forl3>().binx == 4 && bin.GetComponent<trashenc_trenoga1_forl3>().biny == 6) bin.Rotate(0, 0, -105 / (stepCount + 1));
 					yield return new WaitForSeconds(0.033333f);
 				}
-				if (((trashenc_trenoga1_forl3)bin.GetComponent(typeof(trashenc_trenoga1_forl3))).binx == 4 && ((trashenc_trenoga1_forl3)bin.GetComponent(typeof(trashenc_trenoga1_forl3))).biny == 6)
+				if (bin.GetComponent<trashenc_trenoga1_forl3>().binx == 4 && bin.GetComponent<trashenc_trenoga1_forl3>().biny == 6)
 				{
 					vedrokodakanimated.position = spawnPoint.position;
 					vedrokodakstatic.position = new Vector3(vksx, vedrokodakstatic.position.y, vedrokodakstatic.position.z);
@@ -209,15 +209,15 @@ public class ballhyper : MonoBehaviour
 					bdt.position = new Vector3(bdt.position.x, bdty, bdt.position.z);
 					bdt.position = new Vector3(bdt.position.x, bdt.position.y, bdtz);
 				}
-				if (((trashenc_trenoga1_forl3)bin.GetComponent(typeof(trashenc_trenoga1_forl3))).binx == 4 && ((trashenc_trenoga1_forl3)bin.GetComponent(typeof(trashenc_trenoga1_forl3))).biny == 6)
+				if (bin.GetComponent<trashenc_trenoga1_forl3>().binx == 4 && bin.GetComponent<trashenc_trenoga1_forl3>().biny == 6)
 				{
-					((trashenc_trenoga1_forl3)bin.GetComponent(typeof(trashenc_trenoga1_forl3))).binx = 3;
-					((trashenc_trenoga1_forl3)bin.GetComponent(typeof(trashenc_trenoga1_forl3))).Suspended = 1;
+					bin.GetComponent<trashenc_trenoga1_forl3>().binx = 3;
+					bin.GetComponent<trashenc_trenoga1_forl3>().Suspended = 1;
 				}
 				else
 				{
-					((trashenc_trenoga1_forl3)bin.GetComponent(typeof(trashenc_trenoga1_forl3))).binx = 7;
-					((trashenc_trenoga1_forl3)bin.GetComponent(typeof(trashenc_trenoga1_forl3))).biny = 4;
+					bin.GetComponent<trashenc_trenoga1_forl3>().binx = 7;
+					bin.GetComponent<trashenc_trenoga1_forl3>().biny = 4;
 				}
 				locked = 0;
 			}

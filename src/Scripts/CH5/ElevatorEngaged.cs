@@ -6,9 +6,9 @@ public class ElevatorEngaged : MonoBehaviour
 {
 	public Transform UpdCube;
     public void OnTriggerEnter (Collider other) {
-			if (other.GetComponent(typeof(ThirdPersonStatus)) as ThirdPersonStatus &&
-			(UpdCube.GetComponent(typeof(UPDATEcubeL6)) as UPDATEcubeL6).ElevatorCycle == 0) 
-			  (UpdCube.GetComponent(typeof(UPDATEcubeL6)) as UPDATEcubeL6).ElevatorCycle = 1;
+			if (other.GetComponent<ThirdPersonStatus>() &&
+			UpdCube.GetComponent<UPDATEcubeL6>().ElevatorCycle == 0) 
+			  UpdCube.GetComponent<UPDATEcubeL6>().ElevatorCycle = 1;
     }
 	public void Start()
 	{

@@ -29,7 +29,7 @@ public class StartMenuBath : MonoBehaviour
 				}
         
         if (FinalPointSkin) GUI.skin = FinalPointSkin; else Debug.Log("StartMenuGUI : GUI Skin object missing!"); 
-		if( (this.FinalPoint.GetComponent(typeof(UPDATEcubeL6)) as UPDATEcubeL6).IstVZtitlesOn == 7 )
+		if( this.FinalPoint.GetComponent<UPDATEcubeL6>().IstVZtitlesOn == 7 )
 			{
 				isLoading = true;
 				Application.LoadLevel(41);

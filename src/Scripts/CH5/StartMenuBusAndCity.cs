@@ -24,7 +24,7 @@ public class StartMenuBusAndCity : MonoBehaviour
 				}
 				
 		if (FinalPointSkin) GUI.skin = FinalPointSkin; else Debug.Log("StartMenuGUI : GUI Skin object missing!"); 
-		if( (this.FinalPoint.GetComponent(typeof(UPDATEcubebusandcity)) as UPDATEcubebusandcity).IsLevelComplete == 3 )
+		if( this.FinalPoint.GetComponent<UPDATEcubebusandcity>().IsLevelComplete == 3 )
 			{
 				isLoading = true;
 				Application.LoadLevel(43);

@@ -26,7 +26,7 @@ public class StartMenuBusDown : MonoBehaviour
 		
 		
 		if (FinalPointSkin) GUI.skin = FinalPointSkin; else Debug.Log("StartMenuGUI : GUI Skin object missing!"); 
-		if( (this.FinalPoint.GetComponent(typeof(UPDATEcubebusdown)) as UPDATEcubebusdown).IsLevelComplete == 3 )
+		if( this.FinalPoint.GetComponent<UPDATEcubebusdown>().IsLevelComplete == 3 )
 			{
 				isLoading = true;
 				Application.LoadLevel(3);
