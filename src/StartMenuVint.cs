@@ -32,7 +32,7 @@ public class StartMenuVint : UnityEngine.MonoBehaviour
 		}
 		UnityEngine.GUIStyle backdropStyle = new UnityEngine.GUIStyle();
 		backdropStyle.normal.background = this.backdrop;
-		if (UnityEngine.GUI.Button(UnityEngine.Rect.MinMaxRect(UnityEngine.Screen.width * 0.91f, (float)UnityEngine.Screen.height * 0f, UnityEngine.Screen.width * 0.998f, UnityEngine.Screen.height * 0.208f), "\n"))
+		if (UnityEngine.GUI.Button(UnityEngine.Rect.MinMaxRect(UnityEngine.Screen.width * 0.91f, UnityEngine.Screen.height * 0f, UnityEngine.Screen.width * 0.998f, UnityEngine.Screen.height * 0.208f), "\n"))
 		{
 			this.isLoading = true;
 			UnityEngine.Application.LoadLevel(39);

@@ -116,11 +116,11 @@ public class creature00 : MonoBehaviour
 		for (int i = 0; i < nAnime; i++)
 		{
 			Vector3 position = gameObject.transform.position;
-			position.x = gameObject.transform.position.x + dx / (float)nAnime;
+			position.x = gameObject.transform.position.x + dx / nAnime;
 			gameObject.transform.position = position;
-			position.z = gameObject.transform.position.z + dz / (float)nAnime;
+			position.z = gameObject.transform.position.z + dz / nAnime;
 			gameObject.transform.position = position;
-			yield return new WaitForSeconds((float)AnimeTime);
+			yield return new WaitForSeconds(AnimeTime);
 		}
 		Suspended = 0;
 		yield break;
@@ -152,17 +152,17 @@ public class creature00 : MonoBehaviour
 			alpha = 0.3f;
 			HideRadius = 1.9f;
 			tiledim = Mathf.Abs(Dimension1.position.x - Dimension2.position.x);
-			tiledim = tiledim / (float)11;
-			if ((bool)other.GetComponent(typeof(ThirdPersonStatus)))
+			tiledim = tiledim / 11;
+			if (other.GetComponent(typeof(ThirdPersonStatus)))
 			{
 				Suspended = 1;
 				FollowX = PlayerPos.position.x;
 				FollowZ = gameObject.transform.position.z;
 				if (TotallyOff == 0)
 				{
-					creatureanime.CrossFade("stop", (float)0.1f);
+					creatureanime.CrossFade("stop", 0.1f);
 					creatureanime.wrapMode = WrapMode.Loop;
-					creatureanime.CrossFade("walk", (float)0.1f);
+					creatureanime.CrossFade("walk", 0.1f);
 					creatureanime.wrapMode = WrapMode.Loop;
 				}
 				DeltaX = crpos.position.x - PlayerPos.position.x;
@@ -172,31 +172,31 @@ public class creature00 : MonoBehaviour
 				dxalpha = 0.25f;
 				dzalpha = 0.5f;
 				Vector3 position;
-				for (StepIndex = 0; StepIndex < 100 && DeltaX * DeltaX > (float)0.25f * tiledim * tiledim; StepIndex++)
+				for (StepIndex = 0; StepIndex < 100 && DeltaX * DeltaX > 0.25f * tiledim * tiledim; StepIndex++)
 				{
 					DeltaX = crpos.position.x - PlayerPos.position.x;
 					position = crpos.position;
 					position.x = crpos.position.x + alpha;
 					crpos.position = position;
-					yield return new WaitForSeconds((float)0.033333335f);
+					yield return new WaitForSeconds(0.033333335f);
 					PullPlayerToEnd();
 				}
 				CrPathBackLen = StepIndex;
 				if (TotallyOff == 0)
 				{
-					creatureanime.CrossFade("stop", (float)0.1f);
+					creatureanime.CrossFade("stop", 0.1f);
 					creatureanime.wrapMode = WrapMode.Loop;
-					creatureanime.CrossFade("hide", (float)0.1f);
+					creatureanime.CrossFade("hide", 0.1f);
 					creatureanime.wrapMode = WrapMode.ClampForever;
 				}
 				LenRotI = 20;
 				for (StepIndex = 0; StepIndex < LenRotI; StepIndex++)
 				{
-					crpos.Rotate((float)0, (float)90 * -1 / (float)LenRotI, (float)0);
+					crpos.Rotate(0, 90f * -1 / LenRotI, 0);
 					PullPlayerToEnd();
-					yield return new WaitForSeconds((float)0.033333335f);
+					yield return new WaitForSeconds(0.033333335f);
 				}
-				if ((bool)(UnityEngine.Object)creaturecry) creaturecry.Play();
+				if (creaturecry) creaturecry.Play();
 				DeathPlyr.position = PlayerPos.position;
 				PlayerPos.position = _UnvisibleCube.position;
 				for (StepIndex = 0; StepIndex < 5; StepIndex++)
@@ -204,25 +204,25 @@ public class creature00 : MonoBehaviour
 					position = crpos.position;
 					position.x = crpos.position.x + alpha;
 					crpos.position = position;
-					yield return new WaitForSeconds((float)0.033333335f);
+					yield return new WaitForSeconds(0.033333335f);
 				}
 				BlueEmitter.emit = true;
 				DepPathLen1 = 100;
 				for (StepIndex = 0; StepIndex < Mathf.Max(DepPathLen1 + 1, (3 * LenRotI) + CrPathBackLen); StepIndex++)
 				{
-					if (StepIndex < (DepPathLen1 + 1)) PlayerPos.position = ((float)StepIndex * (float)1 / (float)DepPathLen1) * DepPath2.position + ((float)(DepPathLen1 - StepIndex) * (float)1 / (float)DepPathLen1) * DepPath1.position;
-					if (StepIndex < LenRotI) crpos.Rotate((float)0, (float)90 * -1 / (float)LenRotI, (float)0);
+					if (StepIndex < (DepPathLen1 + 1)) PlayerPos.position = (StepIndex * 1.0f / DepPathLen1) * DepPath2.position + ((DepPathLen1 - StepIndex) * 1.0f / DepPathLen1) * DepPath1.position;
+					if (StepIndex < LenRotI) crpos.Rotate(0, 90f * -1 / LenRotI, 0);
 					else if (StepIndex == LenRotI)
 					{
 						if (TotallyOff == 0)
 						{
-							creatureanime.CrossFade("stop", (float)0.1f);
+							creatureanime.CrossFade("stop", 0.1f);
 							creatureanime.wrapMode = WrapMode.Loop;
-							creatureanime.CrossFade("walk", (float)0.1f);
+							creatureanime.CrossFade("walk", 0.1f);
 							creatureanime.wrapMode = WrapMode.Loop;
 						}
-						DeltaX = ((crpos.position.x * -1) + OriginX) / (float)CrPathBackLen;
-						DeltaZ = ((crpos.position.z * -1) + OriginZ) / (float)CrPathBackLen;
+						DeltaX = ((crpos.position.x * -1) + OriginX) / CrPathBackLen;
+						DeltaZ = ((crpos.position.z * -1) + OriginZ) / CrPathBackLen;
 					}
 					if (!(StepIndex < LenRotI) && StepIndex < (LenRotI + CrPathBackLen))
 					{
@@ -233,21 +233,21 @@ public class creature00 : MonoBehaviour
 						position.z = crpos.position.z + DeltaZ;
 						crpos.position = position;
 					}
-					if (!(StepIndex < (LenRotI + CrPathBackLen)) && !(StepIndex > ((3 * LenRotI) + CrPathBackLen))) crpos.Rotate((float)0, (float)90 * -1 / (float)LenRotI, (float)0);
+					if (!(StepIndex < (LenRotI + CrPathBackLen)) && !(StepIndex > ((3 * LenRotI) + CrPathBackLen))) crpos.Rotate(0, 90f * -1 / LenRotI, 0);
 					if (StepIndex == ((3 * LenRotI) + CrPathBackLen) && TotallyOff == 0)
 					{
-						creatureanime.CrossFade("stop", (float)0.1f);
+						creatureanime.CrossFade("stop", 0.1f);
 						creatureanime.wrapMode = WrapMode.Loop;
-						creatureanime.CrossFade("idle", (float)0.1f);
+						creatureanime.CrossFade("idle", 0.1f);
 						creatureanime.wrapMode = WrapMode.Loop;
 					}
-					yield return new WaitForSeconds((float)0.03333333f);
+					yield return new WaitForSeconds(0.03333333f);
 				}
 				if (TotallyOff == 0)
 				{
-					creatureanime.CrossFade("stop", (float)0.1f);
+					creatureanime.CrossFade("stop", 0.1f);
 					creatureanime.wrapMode = WrapMode.Loop;
-					creatureanime.CrossFade("idle", (float)0.1f);
+					creatureanime.CrossFade("idle", 0.1f);
 					creatureanime.wrapMode = WrapMode.Loop;
 				}
 				BlueEmitter.emit = false;
@@ -263,7 +263,7 @@ public class creature00 : MonoBehaviour
 
 	public void Start()
 	{
-		creatureanime.CrossFade("idle", (float)0.1f);
+		creatureanime.CrossFade("idle", 0.1f);
 		creatureanime.wrapMode = WrapMode.Loop;
 	}
 

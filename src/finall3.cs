@@ -12,12 +12,12 @@ public class finall3 : MonoBehaviour
 	{
 		if (L3ETRUE == 0)
 		{
-			yield return new WaitForSeconds((float)1);
-			if ((bool)(UnityEngine.Object)audio) audio.Play();
+			yield return new WaitForSeconds(1);
+			if (audio) audio.Play();
 		}
 		else
 		{
-			yield return new WaitForSeconds((float)12);
+			yield return new WaitForSeconds(12);
 		}
 		ReachedFinal = 1;
 		yield break;

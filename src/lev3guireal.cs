@@ -21,24 +21,24 @@ public class lev3guireal : MonoBehaviour
 
 	public void OnGUI()
 	{
-		if ((bool)(UnityEngine.Object)gSkin) GUI.skin = gSkin;
+		if (gSkin) GUI.skin = gSkin;
 		else Debug.Log("StartMenuGUI : GUI Skin object missing!");
 		GUIStyle style = new GUIStyle();
 		style.normal.background = backdrop;
-		if (GUI.Button(Rect.MinMaxRect((float)Screen.width * (float)0.912, (float)Screen.height * (float)0.044, (float)Screen.width * (float)0.996, (float)Screen.height * (float)0.252), "\n"))
+		if (GUI.Button(Rect.MinMaxRect(Screen.width * 0.912f, Screen.height * 0.044f, Screen.width * 0.996f, Screen.height * 0.252f), "\n"))
 		{
 			isLoading = true;
 			Application.LoadLevel(3);
 		}
 		if (isLoading)
 		{
-			GUI.matrix = Matrix4x4.TRS(new Vector3((float)0, (float)0, (float)0), Quaternion.identity, Vector3.one * (float)2);
-			GUI.Label(new Rect((float)Screen.width * (float)0.037, (float)Screen.height * (float)0.045, (float)400, (float)70), "Loading...", "mainMenuTitle");
+			GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, Vector3.one * 2);
+			GUI.Label(new Rect(Screen.width * 0.037f, Screen.height * 0.045f, 400, 70), "Loading...", "mainMenuTitle");
 		}
-		if ((bool)(UnityEngine.Object)FinalPointSkin) GUI.skin = FinalPointSkin;
+		if (FinalPointSkin) GUI.skin = FinalPointSkin;
 		else Debug.Log("StartMenuGUI : GUI Skin object missing!");
 		if (FinalPoint.GetComponent<finall3>().ReachedFinal != 0
-			&& GUI.Button(new Rect((float)(Screen.width / 2), (float)(Screen.height / 2), (float)Screen.width * (float)0.5, (float)Screen.height * (float)0.31111112), "Next Level Code is:\n3BM7XT\n\n(Click to continue)"))
+			&& GUI.Button(new Rect((Screen.width / 2), (Screen.height / 2), Screen.width * 0.5f, Screen.height * 0.31111112f), "Next Level Code is:\n3BM7XT\n\n(Click to continue)"))
 		{
 			isLoading = true;
 			Application.LoadLevel(14);

@@ -31,15 +31,15 @@ public class LevelLoadButton11 : MonoBehaviour
 		}
 		GUIStyle gUIStyle = new GUIStyle();
 		gUIStyle.normal.background = this.backdrop;
-		if (GUI.Button(Rect.MinMaxRect((float)Screen.width * (float)0.864, (float)Screen.height * (float)0.064, (float)Screen.width * (float)0.972, (float)Screen.height * (float)0.264), "\n"))
+		if (GUI.Button(Rect.MinMaxRect(Screen.width * 0.864f, Screen.height * 0.064f, Screen.width * 0.972f, Screen.height * 0.264f), "\n"))
 		{
 			this.isLoading = true;
 			Application.LoadLevel(11);
 		}
 		if (this.isLoading)
 		{
-			GUI.matrix = Matrix4x4.TRS(new Vector3((float)0, (float)0, (float)0), Quaternion.identity, Vector3.one * (float)2);
-			GUI.Label(new Rect((float)Screen.width * (float)0.037, (float)Screen.height * (float)0.045, (float)400, (float)70), "Loading...", "mainMenuTitle");
+			GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, Vector3.one * 2);
+			GUI.Label(new Rect(Screen.width * 0.037f, Screen.height * 0.045f, 400, 70), "Loading...", "mainMenuTitle");
 		}
 		if (FinalPointSkin)
 		{

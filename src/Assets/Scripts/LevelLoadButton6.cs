@@ -31,15 +31,15 @@ public class LevelLoadButton6 : MonoBehaviour
 		}
 		GUIStyle gUIStyle = new GUIStyle();
 		gUIStyle.normal.background = this.backdrop;
-		if (GUI.Button(Rect.MinMaxRect((float)Screen.width * (float)0.866, (float)Screen.height * (float)0.038, (float)Screen.width * (float)0.972, (float)Screen.height * (float)0.232), "\n"))
+		if (GUI.Button(Rect.MinMaxRect(Screen.width * 0.866f, Screen.height * 0.038f, Screen.width * 0.972f, Screen.height * 0.232f), "\n"))
 		{
 			this.isLoading = true;
 			Application.LoadLevel(6);
 		}
 		if (this.isLoading)
 		{
-			GUI.matrix = Matrix4x4.TRS(new Vector3((float)0, (float)0, (float)0), Quaternion.identity, Vector3.one * (float)2);
-			GUI.Label(new Rect((float)Screen.width * (float)0.037, (float)Screen.height * (float)0.045, (float)400, (float)70), "Loading...", "mainMenuTitle");
+			GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, Vector3.one * 2);
+			GUI.Label(new Rect(Screen.width * 0.037f, Screen.height * 0.045f, 400, 70), "Loading...", "mainMenuTitle");
 		}
 		if (FinalPointSkin)
 		{

@@ -19,8 +19,8 @@ public class canheadl5 : MonoBehaviour
 		Vector3 relative = trans2.InverseTransformPoint( targetPos );
 		float angle = Mathf.Atan2( relative.y, relative.x ) * 57.29578f;
 		int num = 180;
-		float y = Mathf.Clamp( angle, ( float )( num * -1 ), ( float )num );
-		trans2.Rotate( ( float )0, ( float )0, y + 90 - 90 );
+		float y = Mathf.Clamp( angle, ( num * -1 ), num );
+		trans2.Rotate( 0, 0, y + 90 - 90 );
 		return angle;
 	}
 
@@ -32,9 +32,9 @@ public class canheadl5 : MonoBehaviour
 	public void Update()
 	{
 		canheadl5 self_ = this;
-		if( MBehavior == 1 )self_.RotateTowardsPosition2( CanH, PlyrTrans.position, ( float )120 );
-		if( MBehavior == 2 )self_.RotateTowardsPosition2( CanH, PlyrTrans2.position, ( float )120 );
-		if( MBehavior == 3 )self_.RotateTowardsPosition2( CanH, PlyrTrans3.position, ( float )120 );
+		if( MBehavior == 1 )self_.RotateTowardsPosition2( CanH, PlyrTrans.position, 120 );
+		if( MBehavior == 2 )self_.RotateTowardsPosition2( CanH, PlyrTrans2.position, 120 );
+		if( MBehavior == 3 )self_.RotateTowardsPosition2( CanH, PlyrTrans3.position, 120 );
 	}
 
 	public void Main()

@@ -40,7 +40,7 @@ public class cloudscript : MonoBehaviour
 		if( Engaged == 0 )
 		{
 			Engaged = 1;
-			if( ( bool )EngineSound )EngineSound.Play();
+			if( EngineSound )EngineSound.Play();
 			StartX = Plane2.position.x;
 			StartY = Plane2.position.y;
 			StartZ = Plane2.position.z;
@@ -55,14 +55,14 @@ public class cloudscript : MonoBehaviour
 					Vector3 position = Plane2.position;
 					position.x = Plane2.position.x - DeltaX * dlen;
 					Plane2.position = position;
-					if( Plane2.position.y > ( float )-5000 )
+					if( Plane2.position.y > -5000 )
 					{
 						position = Plane2.position;
 						position.y = Plane2.position.y - DeltaY * dlen;
 						Plane2.position = position;
 					}
 					position = Plane2.position;
-					position.z = Plane2.position.z - ( DeltaZ * dlen + ( float )zbias );
+					position.z = Plane2.position.z - ( DeltaZ * dlen + zbias );
 					Plane2.position = position;
 					zbias = zbias * -1;
 				}
@@ -71,7 +71,7 @@ public class cloudscript : MonoBehaviour
 			Vector3 reset = Plane2.position;
 			reset.x = StartX;
 			Plane2.position = reset;
-			if( Plane2.position.y > ( float )-5000 )
+			if( Plane2.position.y > -5000 )
 			{
 				reset = Plane2.position;
 				reset.y = StartY;

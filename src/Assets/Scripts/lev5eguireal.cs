@@ -20,21 +20,21 @@ public class lev5eguireal : MonoBehaviour
 
 	public void OnGUI()
 	{
-		if( ( bool )gSkin )GUI.skin = gSkin; else Debug.Log( "StartMenuGUI : GUI Skin object missing!" );
+		if( gSkin )GUI.skin = gSkin; else Debug.Log( "StartMenuGUI : GUI Skin object missing!" );
 		GUIStyle gUIStyle = new GUIStyle();
 		gUIStyle.normal.background = backdrop;
-		if( GUI.Button( Rect.MinMaxRect(( ( float )Screen.width * 0.88f ), ( ( float )Screen.height * 0.104f ), ( ( float )Screen.width * 0.966f ), ( ( float )Screen.height * 0.306f )), "100\n" ))
+		if( GUI.Button( Rect.MinMaxRect(( Screen.width * 0.88f ), ( Screen.height * 0.104f ), ( Screen.width * 0.966f ), ( Screen.height * 0.306f )), "100\n" ))
 		{
 			isLoading = true;
 			Application.LoadLevel( 29 );
 		}
 		if( isLoading )
 		{
-			GUI.matrix = Matrix4x4.TRS( new Vector3(( float )0, ( float )0, ( float )0 ), Quaternion.identity, Vector3.one * ( float )2 );
-			GUI.Label( new Rect(( ( float )Screen.width * 0.037f ), ( ( float )Screen.height * 0.045f ), ( float )400, ( float )70 ), "Loading...", ( GUIStyle )"mainMenuTitle" );
+			GUI.matrix = Matrix4x4.TRS( new Vector3(0, 0, 0 ), Quaternion.identity, Vector3.one * 2 );
+			GUI.Label( new Rect(( Screen.width * 0.037f ), ( Screen.height * 0.045f ), 400, 70 ), "Loading...", "mainMenuTitle" );
 		}
-		if( ( bool )FinalPointSkin )GUI.skin = FinalPointSkin; else Debug.Log( "StartMenuGUI : GUI Skin object missing!" );
-		if( RuntimeServices.EqualityOperator( RuntimeServices.GetProperty( UpdateCube.GetComponent( typeof( UPDATEcubeL5 )), "IsTankFinished" ), ( object )1 ))
+		if( FinalPointSkin )GUI.skin = FinalPointSkin; else Debug.Log( "StartMenuGUI : GUI Skin object missing!" );
+		if( RuntimeServices.EqualityOperator( RuntimeServices.GetProperty( UpdateCube.GetComponent( typeof( UPDATEcubeL5 )), "IsTankFinished" ), 1 ))
 		{
 			isLoading = true;
 			Application.LoadLevel( 29 );

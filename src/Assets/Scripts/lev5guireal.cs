@@ -19,26 +19,26 @@ public class lev5guireal : MonoBehaviour
 
 	public void OnGUI()
 	{
-		if( ( bool )gSkin )GUI.skin = gSkin; else Debug.Log( "StartMenuGUI : GUI Skin object missing!" );
+		if( gSkin )GUI.skin = gSkin; else Debug.Log( "StartMenuGUI : GUI Skin object missing!" );
 		GUIStyle gUIStyle = new GUIStyle();
 		gUIStyle.normal.background = backdrop;
-		if( GUI.Button( Rect.MinMaxRect(( ( float )Screen.width * 0.954f ), ( ( float )Screen.height * 0.05f ), ( ( float )Screen.width * 0.982f ), ( ( float )Screen.height * 0.18f )), "\n" ))
+		if( GUI.Button( Rect.MinMaxRect(( Screen.width * 0.954f ), ( Screen.height * 0.05f ), ( Screen.width * 0.982f ), ( Screen.height * 0.18f )), "\n" ))
 		{
 			isLoading = true;
 			Application.LoadLevel( 3 );
 		}
 		if( isLoading )
 		{
-			GUI.matrix = Matrix4x4.TRS( new Vector3(( float )0, ( float )0, ( float )0 ), Quaternion.identity, Vector3.one * ( float )2 );
-			GUI.Label( new Rect(( ( float )Screen.width * 0.037f ), ( ( float )Screen.height * 0.045f ), ( float )400, ( float )70 ), "Loading...", ( GUIStyle )"mainMenuTitle" );
+			GUI.matrix = Matrix4x4.TRS( new Vector3(0, 0, 0 ), Quaternion.identity, Vector3.one * 2 );
+			GUI.Label( new Rect(( Screen.width * 0.037f ), ( Screen.height * 0.045f ), 400, 70 ), "Loading...", "mainMenuTitle" );
 		}
-		if( ( bool )FinalPointSkin )GUI.skin = FinalPointSkin; else Debug.Log( "StartMenuGUI : GUI Skin object missing!" );
-		if( RuntimeServices.ToBool( RuntimeServices.GetProperty( FinalPoint.GetComponent( typeof( shot3script )), "FinalAchieved" )) && GUI.Button( new Rect(( ( float )Screen.width * 0.584f ), ( ( float )Screen.height * 0.38f ), ( ( float )Screen.width * 0.5f ), ( ( float )Screen.height * 0.31111112f )), "Next Level Code is:\nTHEFT5\n\n(Click to proceed)" ))
+		if( FinalPointSkin )GUI.skin = FinalPointSkin; else Debug.Log( "StartMenuGUI : GUI Skin object missing!" );
+		if( RuntimeServices.ToBool( RuntimeServices.GetProperty( FinalPoint.GetComponent( typeof( shot3script )), "FinalAchieved" )) && GUI.Button( new Rect(( Screen.width * 0.584f ), ( Screen.height * 0.38f ), ( Screen.width * 0.5f ), ( Screen.height * 0.31111112f )), "Next Level Code is:\nTHEFT5\n\n(Click to proceed)" ))
 		{
 			isLoading = true;
 			Application.LoadLevel( 30 );
 		}
-		if( RuntimeServices.ToBool( RuntimeServices.GetProperty( DeadPoint.GetComponent( typeof( rocketscript )), "IsDead" )) && GUI.Button( new Rect(( ( float )Screen.width * 0.584f ), ( ( float )Screen.height * 0.38f ), ( ( float )Screen.width * 0.5f ), ( ( float )Screen.height * 0.31111112f )), "You died ( IN EXPLOSION )...\n\n(Click to proceed)" ))
+		if( RuntimeServices.ToBool( RuntimeServices.GetProperty( DeadPoint.GetComponent( typeof( rocketscript )), "IsDead" )) && GUI.Button( new Rect(( Screen.width * 0.584f ), ( Screen.height * 0.38f ), ( Screen.width * 0.5f ), ( Screen.height * 0.31111112f )), "You died ( IN EXPLOSION )...\n\n(Click to proceed)" ))
 		{
 			isLoading = true;
 			Application.LoadLevel( 29 );

@@ -46,17 +46,17 @@ public class mainmenuupd : MonoBehaviour
 
 	public mainmenuupd() : base()
 	{
-		this.FollowerAStartY = (float)0.1;
-		this.FollowerBStartY = (float)0.1;
-		this.FollowerCStartY = (float)0.1;
+		this.FollowerAStartY = 0.1f;
+		this.FollowerBStartY = 0.1f;
+		this.FollowerCStartY = 0.1f;
 		this.delta2 = -100;
 		this.passed = 0;
 		this.StepIndex = 0;
 		this.imax = 0;
 		this.DOJpassed = 0;
 		this.DOJlightpassed = 0;
-		this.deltaDOJ = (float)0.1;
-		this.DOJtime = (float)0.03333;
+		this.deltaDOJ = 0.1f;
+		this.DOJtime = 0.03333f;
 		this.DOJadd = 0;
 	}
 
@@ -66,10 +66,10 @@ public class mainmenuupd : MonoBehaviour
 		if (this.DOJlightpassed == 0)
 		{
 			this.DOJlightpassed = 1;
-			this.light1.intensity = (float)0.6171;
-			yield return new WaitForSeconds((float)3);
-			this.light1.intensity = (float)0;
-			yield return new WaitForSeconds((float)0.25);
+			this.light1.intensity = 0.6171f;
+			yield return new WaitForSeconds(3);
+			this.light1.intensity = 0;
+			yield return new WaitForSeconds(0.25f);
 			this.DOJlightpassed = 0;
 		}
 		if (this.DOJpassed == 0)
@@ -78,53 +78,53 @@ public class mainmenuupd : MonoBehaviour
 			if (this.DOJadd == 1)
 			{
 				position = this.dojcr1.position;
-				position.y += this.deltaDOJ - (float)10000;
+				position.y += this.deltaDOJ - 10000;
 				this.dojcr1.position = position;
 				position = this.dojcr1.position;
 				position.x += this.deltaDOJ;
 				this.dojcr1.position = position;
 				position = this.dojcr2.position;
-				position.y += this.deltaDOJ + (float)10000;
+				position.y += this.deltaDOJ + 10000;
 				this.dojcr2.position = position;
 				position = this.dojcr2.position;
 				position.x += this.deltaDOJ;
 				this.dojcr2.position = position;
 				yield return new WaitForSeconds(this.DOJtime);
 				position = this.dojcr1.position;
-				position.y -= this.deltaDOJ - (float)10000;
+				position.y -= this.deltaDOJ - 10000;
 				this.dojcr1.position = position;
 				position = this.dojcr1.position;
 				position.x -= this.deltaDOJ;
 				this.dojcr1.position = position;
 				position = this.dojcr2.position;
-				position.y -= this.deltaDOJ + (float)10000;
+				position.y -= this.deltaDOJ + 10000;
 				this.dojcr2.position = position;
 				position = this.dojcr2.position;
 				position.x -= this.deltaDOJ;
 				this.dojcr2.position = position;
-				yield return new WaitForSeconds((float)3 * this.DOJtime);
+				yield return new WaitForSeconds(3 * this.DOJtime);
 			}
 			position = this.dojcr1.position;
-			position.y += this.deltaDOJ - (float)10000;
+			position.y += this.deltaDOJ - 10000;
 			this.dojcr1.position = position;
 			position = this.dojcr1.position;
 			position.x += this.deltaDOJ;
 			this.dojcr1.position = position;
 			position = this.dojcr2.position;
-			position.y += this.deltaDOJ + (float)10000;
+			position.y += this.deltaDOJ + 10000;
 			this.dojcr2.position = position;
 			position = this.dojcr2.position;
 			position.x += this.deltaDOJ;
 			this.dojcr2.position = position;
 			yield return new WaitForSeconds(this.DOJtime);
 			position = this.dojcr1.position;
-			position.y -= this.deltaDOJ - (float)10000;
+			position.y -= this.deltaDOJ - 10000;
 			this.dojcr1.position = position;
 			position = this.dojcr1.position;
 			position.x -= this.deltaDOJ;
 			this.dojcr1.position = position;
 			position = this.dojcr2.position;
-			position.y -= this.deltaDOJ + (float)10000;
+			position.y -= this.deltaDOJ + 10000;
 			this.dojcr2.position = position;
 			position = this.dojcr2.position;
 			position.x -= this.deltaDOJ;
@@ -133,26 +133,26 @@ public class mainmenuupd : MonoBehaviour
 			if (this.DOJadd == 1)
 			{
 				position = this.dojcr1.position;
-				position.y += this.deltaDOJ - (float)10000;
+				position.y += this.deltaDOJ - 10000;
 				this.dojcr1.position = position;
 				position = this.dojcr1.position;
 				position.x += this.deltaDOJ;
 				this.dojcr1.position = position;
 				position = this.dojcr2.position;
-				position.y += this.deltaDOJ + (float)10000;
+				position.y += this.deltaDOJ + 10000;
 				this.dojcr2.position = position;
 				position = this.dojcr2.position;
 				position.x += this.deltaDOJ;
 				this.dojcr2.position = position;
-				yield return new WaitForSeconds((float)2 * this.DOJtime);
+				yield return new WaitForSeconds(2 * this.DOJtime);
 				position = this.dojcr1.position;
-				position.y -= this.deltaDOJ - (float)10000;
+				position.y -= this.deltaDOJ - 10000;
 				this.dojcr1.position = position;
 				position = this.dojcr1.position;
 				position.x -= this.deltaDOJ;
 				this.dojcr1.position = position;
 				position = this.dojcr2.position;
-				position.y -= this.deltaDOJ + (float)10000;
+				position.y -= this.deltaDOJ + 10000;
 				this.dojcr2.position = position;
 				position = this.dojcr2.position;
 				position.x -= this.deltaDOJ;
@@ -168,41 +168,41 @@ public class mainmenuupd : MonoBehaviour
 			for (this.StepIndex = 0; this.StepIndex < this.imax; this.StepIndex++)
 			{
 				position = this.FollowerA.position;
-				position.y = (float)this.delta2;
+				position.y = this.delta2;
 				this.FollowerA.position = position;
 				position = this.FollowerB.position;
-				position.y = (this.StepIndex % 2 == 0) ? this.FollowerBStartY : (float)this.delta2;
+				position.y = (this.StepIndex % 2 == 0) ? this.FollowerBStartY : this.delta2;
 				this.FollowerB.position = position;
 				position = this.FollowerC.position;
-				position.y = (float)this.delta2;
+				position.y = this.delta2;
 				this.FollowerC.position = position;
-				yield return new WaitForSeconds((float)1.1 / (float)this.imax);
+				yield return new WaitForSeconds(1.1f / this.imax);
 			}
 			for (this.StepIndex = 0; this.StepIndex < this.imax; this.StepIndex++)
 			{
 				position = this.FollowerA.position;
-				position.y = (float)this.delta2;
+				position.y = this.delta2;
 				this.FollowerA.position = position;
 				position = this.FollowerB.position;
-				position.y = (float)this.delta2;
+				position.y = this.delta2;
 				this.FollowerB.position = position;
 				position = this.FollowerC.position;
-				position.y = (this.StepIndex % 2 == 0) ? this.FollowerCStartY : (float)this.delta2;
+				position.y = (this.StepIndex % 2 == 0) ? this.FollowerCStartY : this.delta2;
 				this.FollowerC.position = position;
-				yield return new WaitForSeconds((float)1.1 / (float)this.imax);
+				yield return new WaitForSeconds(1.1f / this.imax);
 			}
 			for (this.StepIndex = 0; this.StepIndex < this.imax; this.StepIndex++)
 			{
 				position = this.FollowerA.position;
-				position.y = (this.StepIndex % 2 == 0) ? this.FollowerAStartY : (float)this.delta2;
+				position.y = (this.StepIndex % 2 == 0) ? this.FollowerAStartY : this.delta2;
 				this.FollowerA.position = position;
 				position = this.FollowerB.position;
-				position.y = (float)this.delta2;
+				position.y = this.delta2;
 				this.FollowerB.position = position;
 				position = this.FollowerC.position;
-				position.y = (float)this.delta2;
+				position.y = this.delta2;
 				this.FollowerC.position = position;
-				yield return new WaitForSeconds((float)1.1 / (float)this.imax);
+				yield return new WaitForSeconds(1.1f / this.imax);
 			}
 			this.passed = 0;
 		}
@@ -216,30 +216,30 @@ public class mainmenuupd : MonoBehaviour
 		this.FollowerCStartY = this.FollowerC.position.y;
 		int num = this.delta2;
 		Vector3 position = this.FollowerA.position;
-		float num2 = (float)num;
+		float num2 = num;
 		position.y = num2;
 		Vector3 vector2 = (this.FollowerA.position = position);
 		int num3 = this.delta2;
 		Vector3 position2 = this.FollowerB.position;
-		float num4 = (float)num3;
+		float num4 = num3;
 		position2.y = num4;
 		Vector3 vector4 = (this.FollowerB.position = position2);
 		int num5 = this.delta2;
 		Vector3 position3 = this.FollowerC.position;
-		float num6 = (float)num5;
+		float num6 = num5;
 		position3.y = num6;
 		Vector3 vector6 = (this.FollowerC.position = position3);
-		float num7 = this.dojcr1.position.x + (float)0.1;
+		float num7 = this.dojcr1.position.x + 0.1f;
 		Vector3 position4 = this.dojcr1.position;
 		float num8 = num7;
 		position4.x = num8;
 		Vector3 vector8 = (this.dojcr1.position = position4);
-		float num9 = this.dojcr1.position.y + (float)0.1;
+		float num9 = this.dojcr1.position.y + 0.1f;
 		Vector3 position5 = this.dojcr1.position;
 		float num10 = num9;
 		position5.y = num10;
 		Vector3 vector10 = (this.dojcr1.position = position5);
-		float num11 = this.dojcr2.position.y - (float)10000;
+		float num11 = this.dojcr2.position.y - 10000;
 		Vector3 position6 = this.dojcr2.position;
 		float num12 = num11;
 		position6.y = num12;

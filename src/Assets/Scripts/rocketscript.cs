@@ -21,35 +21,35 @@ public class rocketscript : MonoBehaviour
 
 	public IEnumerator OnTriggerEnter(  Collider other )
 	{
-		if( transform.position.y > ( float )15 && IsBlownUp == 0 )
+		if( transform.position.y > 15 && IsBlownUp == 0 )
 		{
 			Vector3 position = PlaneParts.position;
 			position.x = PlaneParts.position.x + ( Plane2.position.x - Plane0.position.x );
 			PlaneParts.position = position;
 			position = PlaneParts.position;
-			position.y = PlaneParts.position.y + ( Plane2.position.y - Plane0.position.y + ( float )10000 );
+			position.y = PlaneParts.position.y + ( Plane2.position.y - Plane0.position.y + 10000 );
 			PlaneParts.position = position;
 			position = PlaneParts.position;
 			position.z = PlaneParts.position.z + ( Plane2.position.z - Plane0.position.z );
 			PlaneParts.position = position;
 			Expl.emit = true;
 			Vector3 target = Plane2.position;
-			target.y = Plane2.position.y - ( float )11000;
+			target.y = Plane2.position.y - 11000;
 			Plane2.position = target;
-			if( ( bool )OtherSound )OtherSound.Stop();
-			if( ( bool )audio )audio.Play();
+			if( OtherSound )OtherSound.Stop();
+			if( audio )audio.Play();
 			PlanePartsAnime.CrossFade( "Take 001", 0.1f );
 			IsBlownUp = 1;
-			yield return new WaitForSeconds( ( float )1 );
+			yield return new WaitForSeconds( 1 );
 			Expl.emit = false;
-			yield return new WaitForSeconds( ( float )4 );
+			yield return new WaitForSeconds( 4 );
 			IsDead = 1;
 		}
 	}
 
 	public void Start()
 	{
-		float num = PlaneParts.position.y - ( float )10000;
+		float num = PlaneParts.position.y - 10000;
 		Vector3 position = PlaneParts.position;
 		float num2;
 		position.y = num2 = num;

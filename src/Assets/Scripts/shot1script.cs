@@ -52,41 +52,41 @@ public class shot1script : MonoBehaviour
 
 	public IEnumerator OnTriggerEnter(  Collider other )
 	{
-		if( ( bool )other.GetComponent( typeof( L5planei )) && Engaged == 0 )
+		if( other.GetComponent( typeof( L5planei )) && Engaged == 0 )
 		{
 			Engaged = 1;
-			if( ( bool )mech )mech.Play();
+			if( mech )mech.Play();
 			TankUp.CrossFade( "shot1", 0.1f );
-			yield return new WaitForSeconds( ( float )2 );
-			ShiftY( RocketY, ( float )10000 );
-			if( ( bool )mech )mech.Stop();
-			if( ( bool )RocketSound )RocketSound.Play();
+			yield return new WaitForSeconds( 2 );
+			ShiftY( RocketY, 10000 );
+			if( mech )mech.Stop();
+			if( RocketSound )RocketSound.Play();
 			Rocket.CrossFade( "Take 001", 0.1f );
-			ShiftY( RocketPath, ( float )10000 );
+			ShiftY( RocketPath, 10000 );
 			PathLight.intensity = 6.65f;
 			yield return new WaitForSeconds( 3.5f );
-			PathLight.intensity = ( float )0;
-			ShiftY( RocketPath, ( float )-10000 );
-			if( ( bool )ExplSound )ExplSound.Play();
+			PathLight.intensity = 0;
+			ShiftY( RocketPath, -10000 );
+			if( ExplSound )ExplSound.Play();
 			block2a.CrossFade( "1stwaive", 0.1f );
 			block1expl.emit = true;
 			yield return new WaitForSeconds( 3.5f - 1.6666666f );
 			Stone1a.CrossFade( "Take 001", 0.1f );
-			ShiftY( Signatures, ( float )-10000 );
-			ShiftY( JSIGN, ( float )-10000 );
+			ShiftY( Signatures, -10000 );
+			ShiftY( JSIGN, -10000 );
 			Judgeanime.CrossFade( "scarydog", 0.1f );
-			yield return new WaitForSeconds( ( float )1 );
+			yield return new WaitForSeconds( 1 );
 			block1fire.emit = true;
-			yield return new WaitForSeconds( ( float )1 );
+			yield return new WaitForSeconds( 1 );
 			block1expl.emit = false;
 			yield return new WaitForSeconds( 2.8333333f );
-			ShiftY( RadarThis, ( float )-10000 );
-			ShiftY( JSIGN, ( float )10000 );
+			ShiftY( RadarThis, -10000 );
+			ShiftY( JSIGN, 10000 );
 			Judgeanime.CrossFade( "walk", 0.1f );
 			RJunit = 11;
 			for( LoopIndex = 0; LoopIndex < RJunit; LoopIndex++ )
 			{
-				Judge.Rotate( ( float )0, ( float )0, ( float )( 100 / RJunit ));
+				Judge.Rotate( 0, 0, ( 100 / RJunit ));
 				yield return new WaitForSeconds( 0.033333335f );
 			}
 			StepZ = ( Jpath2.position.z - Judge.position.z ) / ( 3 * NJunit - 1 );
@@ -103,28 +103,28 @@ public class shot1script : MonoBehaviour
 			}
 			for( LoopIndex = 0; LoopIndex < RJunit; LoopIndex++ )
 			{
-				Judge.Rotate( ( float )0, ( float )0, ( float )( -100 / RJunit ));
+				Judge.Rotate( 0, 0, ( -100 / RJunit ));
 				yield return new WaitForSeconds( 0.033333335f );
 			}
 			Judgeanime.CrossFade( "sstill2", 0.1f );
-			ShiftY( RadarNext, ( float )10000 );
-			if( ( bool )RadarSound )RadarSound.Play();
+			ShiftY( RadarNext, 10000 );
+			if( RadarSound )RadarSound.Play();
 		}
 	}
 
 	public void Start()
 	{
-		float num = RocketY.position.y - ( float )10000;
+		float num = RocketY.position.y - 10000;
 		Vector3 position = RocketY.position;
 		float num2;
 		position.y = num2 = num;
 		Vector3 vector;
 		RocketY.position = vector = position;
-		num = RadarNext.position.y - ( float )10000;
+		num = RadarNext.position.y - 10000;
 		position = RadarNext.position;
 		position.y = num2 = num;
 		RadarNext.position = vector = position;
-		num = RocketPath.position.y - ( float )10000;
+		num = RocketPath.position.y - 10000;
 		position = RocketPath.position;
 		position.y = num2 = num;
 		RocketPath.position = vector = position;
