@@ -30,9 +30,7 @@ public class switch0 : MonoBehaviour {
 			public override bool MoveNext() {
 				switch(_state) {
 				default:
-					bool result;
-					result = Yield(2, new WaitForSeconds(24));
-					return result;
+					return Yield(2, new WaitForSeconds(24));
 				case 1:
 					return false;
 				case 2:

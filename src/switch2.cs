@@ -30,9 +30,7 @@ public class switch2 : MonoBehaviour {
 			public override bool MoveNext() {
 				switch(_state) {
 				default:
-					bool result;
-					result = Yield(2, new WaitForSeconds(14));
-					return result;
+					return Yield(2, new WaitForSeconds(14));
 				case 1:
 					return false;
 				case 2:

@@ -30,9 +30,7 @@ public class switchhead : MonoBehaviour {
 			public override bool MoveNext() {
 				switch(_state) {
 				default:
-					bool result;
-					result = Yield(2, new WaitForSeconds(28));
-					return result;
+					return Yield(2, new WaitForSeconds(28));
 				case 1:
 					return false;
 				case 2:

@@ -30,9 +30,7 @@ public class switchpw : MonoBehaviour {
 			public override bool MoveNext() {
 				switch(_state) {
 				default:
-					bool result;
-					result = Yield(2, new WaitForSeconds(4));
-					return result;
+					return Yield(2, new WaitForSeconds(4));
 				case 1:
 					return false;
 				case 2:

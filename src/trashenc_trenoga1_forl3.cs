@@ -76,8 +76,6 @@ public class trashenc_trenoga1_forl3 : MonoBehaviour
 
     public void OnTriggerStay(Collider other)
     {
-        trashenc_trenoga1_forl3 bay = this;
-
         if (Suspended == 1) return;
 
         lg[10] = new int[] { 1, 1, 1, 1, 1, 0, 0, 0, 0, 0, 0 };
@@ -107,7 +105,7 @@ public class trashenc_trenoga1_forl3 : MonoBehaviour
             {
                 if (transform.position.x > PlayerPos.position.x)
                 {
-                    if (binx > 0 && lg[biny][binx - 1] != 1 && bay.AddCond(binx, biny, binx - 1, biny))
+                    if (binx > 0 && lg[biny][binx - 1] != 1 && AddCond(binx, biny, binx - 1, biny))
                     {
                         if (IsWheeled != 0)
                         {
@@ -118,12 +116,12 @@ public class trashenc_trenoga1_forl3 : MonoBehaviour
                         binx = binx - 1;
 
                         if (audio) audio.Play();
-                        StartCoroutine(bay.AnimeAddArg(tiledim, 0));
+                        StartCoroutine(AnimeAddArg(tiledim, 0));
                     }
                 }
                 else
                 {
-                    if (binx < 10 && lg[biny][binx + 1] != 1 && bay.AddCond(binx, biny, binx + 1, biny))
+                    if (binx < 10 && lg[biny][binx + 1] != 1 && AddCond(binx, biny, binx + 1, biny))
                     {
                         if (IsWheeled != 0)
                         {
@@ -134,7 +132,7 @@ public class trashenc_trenoga1_forl3 : MonoBehaviour
                         binx = binx + 1;
 
                         if (audio) audio.Play();
-                        StartCoroutine(bay.AnimeAddArg(tiledim * -1, 0));
+                        StartCoroutine(AnimeAddArg(tiledim * -1, 0));
                     }
                 }
             }
@@ -142,7 +140,7 @@ public class trashenc_trenoga1_forl3 : MonoBehaviour
             {
                 if (transform.position.z > PlayerPos.position.z)
                 {
-                    if (biny > 0 && lg[biny - 1][binx] != 1 && bay.AddCond(binx, biny, binx, biny - 1))
+                    if (biny > 0 && lg[biny - 1][binx] != 1 && AddCond(binx, biny, binx, biny - 1))
                     {
                         if (IsWheeled != 0)
                         {
@@ -153,12 +151,12 @@ public class trashenc_trenoga1_forl3 : MonoBehaviour
                         biny = biny - 1;
 
                         if (audio) audio.Play();
-                        StartCoroutine(bay.AnimeAddArg(0, tiledim));
+                        StartCoroutine(AnimeAddArg(0, tiledim));
                     }
                 }
                 else
                 {
-                    if (biny < 10 && lg[biny + 1][binx] != 1 && bay.AddCond(binx, biny, binx, biny + 1))
+                    if (biny < 10 && lg[biny + 1][binx] != 1 && AddCond(binx, biny, binx, biny + 1))
                     {
                         if (IsWheeled != 0)
                         {
@@ -169,7 +167,7 @@ public class trashenc_trenoga1_forl3 : MonoBehaviour
                         biny = biny + 1;
 
                         if (audio) audio.Play();
-                        StartCoroutine(bay.AnimeAddArg(0, tiledim * -1));
+                        StartCoroutine(AnimeAddArg(0, tiledim * -1));
                     }
                 }
             }

@@ -18,9 +18,9 @@ public class canheadl5 : MonoBehaviour
 	{
 		Vector3 relative = trans2.InverseTransformPoint( targetPos );
 		float angle = Mathf.Atan2( relative.y, relative.x ) * 57.29578f;
-		int num = 180;
-		float y = Mathf.Clamp( angle, ( num * -1 ), num );
-		trans2.Rotate( 0, 0, y + 90 - 90 );
+		int MaxAngle = 180;
+		float actualAngle = Mathf.Clamp( angle, MaxAngle * -1, MaxAngle );
+		trans2.Rotate( 0, 0, actualAngle + 90 - 90 );
 		return angle;
 	}
 
@@ -31,10 +31,9 @@ public class canheadl5 : MonoBehaviour
 
 	public void Update()
 	{
-		canheadl5 self_ = this;
-		if( MBehavior == 1 )self_.RotateTowardsPosition2( CanH, PlyrTrans.position, 120 );
-		if( MBehavior == 2 )self_.RotateTowardsPosition2( CanH, PlyrTrans2.position, 120 );
-		if( MBehavior == 3 )self_.RotateTowardsPosition2( CanH, PlyrTrans3.position, 120 );
+		if( MBehavior == 1 )RotateTowardsPosition2( CanH, PlyrTrans.position, 120 );
+		if( MBehavior == 2 )RotateTowardsPosition2( CanH, PlyrTrans2.position, 120 );
+		if( MBehavior == 3 )RotateTowardsPosition2( CanH, PlyrTrans3.position, 120 );
 	}
 
 	public void Main()

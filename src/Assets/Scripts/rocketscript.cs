@@ -49,12 +49,9 @@ public class rocketscript : MonoBehaviour
 
 	public void Start()
 	{
-		float num = PlaneParts.position.y - 10000;
 		Vector3 position = PlaneParts.position;
-		float num2;
-		position.y = num2 = num;
-		Vector3 vector;
-		PlaneParts.position = vector = position;
+		position.y = PlaneParts.position.y - 10000;
+		PlaneParts.position = position;
 	}
 
 	public void Main()

@@ -114,20 +114,9 @@ public class shot1script : MonoBehaviour
 
 	public void Start()
 	{
-		float num = RocketY.position.y - 10000;
-		Vector3 position = RocketY.position;
-		float num2;
-		position.y = num2 = num;
-		Vector3 vector;
-		RocketY.position = vector = position;
-		num = RadarNext.position.y - 10000;
-		position = RadarNext.position;
-		position.y = num2 = num;
-		RadarNext.position = vector = position;
-		num = RocketPath.position.y - 10000;
-		position = RocketPath.position;
-		position.y = num2 = num;
-		RocketPath.position = vector = position;
+		ShiftY( RocketY, -10000 );
+		ShiftY( RadarNext, -10000 );
+		ShiftY( RocketPath, -10000 );
 	}
 
 	public void Main()
