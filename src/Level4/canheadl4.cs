@@ -15,7 +15,7 @@ public class canheadl4 : MonoBehaviour
 	public float RotateTowardsPosition2(Transform trans2, Vector3 targetPos, float rotateSpeed)
 	{
 		Vector3 relativePos2 = trans2.InverseTransformPoint(targetPos);
-		float angle2 = Mathf.Atan2(relativePos2.y, relativePos2.x) * 57.29578f;
+		float angle2 = Mathf.Atan2(relativePos2.y, relativePos2.x) * Mathf.Rad2Deg;
 		int MaxAngle = 180;
 		float angle = Mathf.Clamp(angle2, MaxAngle * -1, MaxAngle);
 		trans2.Rotate(0, 0, angle + 90);

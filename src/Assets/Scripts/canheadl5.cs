@@ -17,7 +17,7 @@ public class canheadl5 : MonoBehaviour
 	public float RotateTowardsPosition2( Transform trans2,  Vector3 targetPos,  float rotateSpeed )
 	{
 		Vector3 relative = trans2.InverseTransformPoint( targetPos );
-		float angle = Mathf.Atan2( relative.y, relative.x ) * 57.29578f;
+		float angle = Mathf.Atan2( relative.y, relative.x ) * Mathf.Rad2Deg;
 		int MaxAngle = 180;
 		float actualAngle = Mathf.Clamp( angle, MaxAngle * -1, MaxAngle );
 		trans2.Rotate( 0, 0, actualAngle + 90 - 90 );
