@@ -169,6 +169,7 @@ public class UPDATEcubeL5 : MonoBehaviour
 
 	public IEnumerator OnTriggerStay(Collider other )
 	{
+		Vector3 position;
 		if (this.IsTankArrive == 1 && this.TankArriveEngage == 0)
 		{
 			this.TankArriveEngage = 1;
@@ -177,10 +178,9 @@ public class UPDATEcubeL5 : MonoBehaviour
 				this.TankSound.Stop();
 			if (this.audio)
 				this.audio.Play();
-			float y = this.Radar.position.y + 10000;
-			Vector3 p = this.Radar.position;
-			p.y = y;
-			this.Radar.position = p;
+			position = this.Radar.position;
+			position.y += 10000;
+			this.Radar.position = position;
 			yield return new WaitForSeconds(10.0f);
 			this.IsTankFinished = 1;
 		}
@@ -189,15 +189,13 @@ public class UPDATEcubeL5 : MonoBehaviour
 		{
 			this.TankArriveEngage2 = 1;
 			yield return new WaitForSeconds(1.0f);
-			float y2 = this.winlight.position.y + 10000;
-			Vector3 p2 = this.winlight.position;
-			p2.y = y2;
-			this.winlight.position = p2;
+			position = this.winlight.position;
+			position.y += 10000;
+			this.winlight.position = position;
 			yield return new WaitForSeconds(1.0f);
-			float y3 = this.winlight.position.y - 10000;
-			Vector3 p3 = this.winlight.position;
-			p3.y = y3;
-			this.winlight.position = p3;
+			position = this.winlight.position;
+			position.y -= 10000;
+			this.winlight.position = position;
 			this.TankArriveEngage2 = 0;
 		}
 
@@ -235,77 +233,62 @@ public class UPDATEcubeL5 : MonoBehaviour
 		{
 			this.dradar = 0.25f;
 			this.RadarEng = 1;
-			float x = this.Radar.position.x + this.dradar;
-			Vector3 px = this.Radar.position;
-			px.x = x;
-			this.Radar.position = px;
-			float z = this.Radar.position.z + this.dradar;
-			Vector3 q = this.Radar.position;
-			q.z = z;
-			this.Radar.position = q;
+			position = this.Radar.position;
+			position.x += this.dradar;
+			this.Radar.position = position;
+			position = this.Radar.position;
+			position.z += this.dradar;
+			this.Radar.position = position;
 
-			float x6 = this.RadarRed.position.x + this.dradar;
-			Vector3 p6 = this.RadarRed.position;
-			p6.x = x6;
-			this.RadarRed.position = p6;
-			float z6 = this.RadarRed.position.z + this.dradar;
-			Vector3 q6 = this.RadarRed.position;
-			q6.z = z6;
-			this.RadarRed.position = q6;
+			position = this.RadarRed.position;
+			position.x += this.dradar;
+			this.RadarRed.position = position;
+			position = this.RadarRed.position;
+			position.z += this.dradar;
+			this.RadarRed.position = position;
 
-			float x2 = this.RadarGreen2.position.x + this.dradar;
-			Vector3 px2 = this.RadarGreen2.position;
-			px2.x = x2;
-			this.RadarGreen2.position = px2;
-			float z2 = this.RadarGreen2.position.z + this.dradar;
-			Vector3 q2 = this.RadarGreen2.position;
-			q2.z = z2;
-			this.RadarGreen2.position = q2;
+			position = this.RadarGreen2.position;
+			position.x += this.dradar;
+			this.RadarGreen2.position = position;
+			position = this.RadarGreen2.position;
+			position.z += this.dradar;
+			this.RadarGreen2.position = position;
 
 			if (this.JSsignon == 1)
 			{
-				float x3 = this.Judge.position.x;
-				Vector3 px3 = this.Judgesign.position;
-				px3.x = x3;
-				this.Judgesign.position = px3;
-				float z3 = this.Judge.position.z;
-				Vector3 q3 = this.Judgesign.position;
-				q3.z = z3;
-				this.Judgesign.position = q3;
+				position = this.Judgesign.position;
+				position.x = this.Judge.position.x;
+				this.Judgesign.position = position;
+				position = this.Judgesign.position;
+				position.z = this.Judge.position.z;
+				this.Judgesign.position = position;
 
-				float z4 = this.Judgesign.position.z + 0.5f;
-				Vector3 q4 = this.Judgesign.position;
-				q4.z = z4;
-				this.Judgesign.position = q4;
+				position = this.Judgesign.position;
+				position.z += 0.5f;
+				this.Judgesign.position = position;
 			}
 			yield return new WaitForSeconds(0.33333f / 10);
 
-			float x1 = this.Radar.position.x - this.dradar;
-			Vector3 p1 = this.Radar.position;
-			p1.x = x1;
-			this.Radar.position = p1;
-			float z1 = this.Radar.position.z - this.dradar;
-			Vector3 q1 = this.Radar.position;
-			q1.z = z1;
-			this.Radar.position = q1;
+			position = this.Radar.position;
+			position.x -= this.dradar;
+			this.Radar.position = position;
+			position = this.Radar.position;
+			position.z -= this.dradar;
+			this.Radar.position = position;
 
-			float x5 = this.RadarRed.position.x - this.dradar;
-			Vector3 p5 = this.RadarRed.position;
-			p5.x = x5;
-			this.RadarRed.position = p5;
-			float z5 = this.RadarRed.position.z - this.dradar;
-			Vector3 q5 = this.RadarRed.position;
-			q5.z = z5;
-			this.RadarRed.position = q5;
+			position = this.RadarRed.position;
+			position.x -= this.dradar;
+			this.RadarRed.position = position;
+			position = this.RadarRed.position;
+			position.z -= this.dradar;
+			this.RadarRed.position = position;
 
-			float x7 = this.RadarGreen2.position.x - this.dradar;
-			Vector3 p7 = this.RadarGreen2.position;
-			p7.x = x7;
-			this.RadarGreen2.position = p7;
-			float z7 = this.RadarGreen2.position.z - this.dradar;
-			Vector3 q7 = this.RadarGreen2.position;
-			q7.z = z7;
-			this.RadarGreen2.position = q7;
+			position = this.RadarGreen2.position;
+			position.x -= this.dradar;
+			this.RadarGreen2.position = position;
+			position = this.RadarGreen2.position;
+			position.z -= this.dradar;
+			this.RadarGreen2.position = position;
 
 			yield return new WaitForSeconds(0.33333f / 10);
 			this.RadarEng = 0;
@@ -313,43 +296,36 @@ public class UPDATEcubeL5 : MonoBehaviour
 
 		if (this.JudgeEngaged == 0)
 		{
-			float ys = this.Judgesign.position.y - 10000;
-			Vector3 ps = this.Judgesign.position;
-			ps.y = ys;
-			this.Judgesign.position = ps;
+			position = this.Judgesign.position;
+			position.y -= 10000;
+			this.Judgesign.position = position;
 			this.JudgeEngaged = 1;
-			float ya = this.wolf3.position.y - 10000;
-			Vector3 pa = this.wolf3.position;
-			pa.y = ya;
-			this.wolf3.position = pa;
+			position = this.wolf3.position;
+			position.y -= 10000;
+			this.wolf3.position = position;
 
 			this.NJunit = 50;
 			this.JudgeStepZ = (this.Jpath2.position.z - this.Jpath1.position.z) / (this.NJunit - 1);
 			this.JudgeStepX = (this.Jpath2.position.x - this.Jpath1.position.x) / (this.NJunit - 1);
-			float yd = this.Judge.position.y - 10000;
-			Vector3 pd = this.Judge.position;
-			pd.y = yd;
-			this.Judge.position = pd;
+			position = this.Judge.position;
+			position.y -= 10000;
+			this.Judge.position = position;
 			yield return new WaitForSeconds(8);
-			float yj = this.Judge.position.y + 10000;
-			Vector3 pj = this.Judge.position;
-			pj.y = yj;
-			this.Judge.position = pj;
-			float yh = this.Judgesign.position.y + 10000;
-			Vector3 ph = this.Judgesign.position;
-			ph.y = yh;
-			this.Judgesign.position = ph;
+			position = this.Judge.position;
+			position.y += 10000;
+			this.Judge.position = position;
+			position = this.Judgesign.position;
+			position.y += 10000;
+			this.Judgesign.position = position;
 			this.Judgeanime.CrossFade("walk", 0.1f);
 			for (this.JudgeStep = 0; this.JudgeStep < this.NJunit; this.JudgeStep++)
 			{
-				float ex = this.Judge.position.x + this.JudgeStepX;
-				Vector3 ex1 = this.Judge.position;
-				ex1.x = ex;
-				this.Judge.position = ex1;
-				float ex2 = this.Judge.position.z + this.JudgeStepZ;
-				Vector3 ex3 = this.Judge.position;
-				ex3.z = ex2;
-				this.Judge.position = ex3;
+				position = this.Judge.position;
+				position.x += this.JudgeStepX;
+				this.Judge.position = position;
+				position = this.Judge.position;
+				position.z += this.JudgeStepZ;
+				this.Judge.position = position;
 				yield return new WaitForSeconds(1.0f / 30);
 			}
 			for (this.JudgeStep = 0; this.JudgeStep < 3; this.JudgeStep++)
@@ -363,14 +339,12 @@ public class UPDATEcubeL5 : MonoBehaviour
 
 			for (this.JudgeStep = 0; this.JudgeStep < this.NJunit; this.JudgeStep++)
 			{
-				float ex4 = this.Judge.position.x + this.JudgeStepX;
-				Vector3 ex5 = this.Judge.position;
-				ex5.x = ex4;
-				this.Judge.position = ex5;
-				float ex6 = this.Judge.position.z + this.JudgeStepZ;
-				Vector3 ex7 = this.Judge.position;
-				ex7.z = ex6;
-				this.Judge.position = ex7;
+				position = this.Judge.position;
+				position.x += this.JudgeStepX;
+				this.Judge.position = position;
+				position = this.Judge.position;
+				position.z += this.JudgeStepZ;
+				this.Judge.position = position;
 				yield return new WaitForSeconds(1.0f / 30);
 			}
 
@@ -385,22 +359,19 @@ public class UPDATEcubeL5 : MonoBehaviour
 
 			for (this.JudgeStep = 0; this.JudgeStep < 2 * this.NJunit; this.JudgeStep++)
 			{
-				float ex8 = this.Judge.position.x + this.JudgeStepX;
-				Vector3 ex9 = this.Judge.position;
-				ex9.x = ex8;
-				this.Judge.position = ex9;
-				float ex10 = this.Judge.position.z + this.JudgeStepZ;
-				Vector3 ex11 = this.Judge.position;
-				ex11.z = ex10;
-				this.Judge.position = ex11;
+				position = this.Judge.position;
+				position.x += this.JudgeStepX;
+				this.Judge.position = position;
+				position = this.Judge.position;
+				position.z += this.JudgeStepZ;
+				this.Judge.position = position;
 				yield return new WaitForSeconds(1.0f / 30);
 			}
 
 			this.RJunit = 10;
-			float ysg = this.Judgesign.position.y - 10000;
-			Vector3 psg = this.Judgesign.position;
-			psg.y = ysg;
-			this.Judgesign.position = psg;
+			position = this.Judgesign.position;
+			position.y -= 10000;
+			this.Judgesign.position = position;
 			for (this.JudgeStep = 0; this.JudgeStep < this.RJunit; this.JudgeStep++)
 			{
 				this.Judge.Rotate(0, 0, 90 / this.RJunit);
@@ -409,10 +380,9 @@ public class UPDATEcubeL5 : MonoBehaviour
 			this.Judgeanime.CrossFade("idle", 0.1f);
 			this.WolfStepHeight = 0.5f;
 			this.WolfCycleCount = 5;
-			float yc = this.wolf3.position.y + (10000 - this.WolfStepHeight);
-			Vector3 pc = this.wolf3.position;
-			pc.y = yc;
-			this.wolf3.position = pc;
+			position = this.wolf3.position;
+			position.y += (10000 - this.WolfStepHeight);
+			this.wolf3.position = position;
 			this.wolf3a.CrossFade("idle", 0.1f);
 			yield return new WaitForSeconds(1);
 			this.ModeCounter = 0;
@@ -421,37 +391,32 @@ public class UPDATEcubeL5 : MonoBehaviour
 				if (this.WolfCycle == 3) this.Judgeanime.CrossFade("scarydog", 0.1f);
 				for (this.WolfStep = 0; this.WolfStep < this.WolfCycleCount; this.WolfStep++)
 				{
-					float yr = this.wolf3.position.y + this.WolfStepHeight / this.WolfCycleCount;
-					Vector3 pr = this.wolf3.position;
-					pr.y = yr;
-					this.wolf3.position = pr;
+					position = this.wolf3.position;
+					position.y += this.WolfStepHeight / this.WolfCycleCount;
+					this.wolf3.position = position;
 					yield return new WaitForSeconds(1.0f / 30);
 				}
 				for (this.WolfStep = 0; this.WolfStep < this.WolfCycleCount; this.WolfStep++)
 				{
-					float yw = this.wolf3.position.y - this.WolfStepHeight / this.WolfCycleCount;
-					Vector3 pw = this.wolf3.position;
-					pw.y = yw;
-					this.wolf3.position = pw;
+					position = this.wolf3.position;
+					position.y -= this.WolfStepHeight / this.WolfCycleCount;
+					this.wolf3.position = position;
 					yield return new WaitForSeconds(1.0f / 30);
 				}
 				this.WolfCycle = this.WolfCycle + 1;
 			}
-			float ygg = this.Judgesign.position.y + 10000;
-			Vector3 pgg = this.Judgesign.position;
-			pgg.y = ygg;
-			this.Judgesign.position = pgg;
-			float ygt = this.wolf3.position.y - 10000;
-			Vector3 pgt = this.wolf3.position;
-			pgt.y = ygt;
-			this.wolf3.position = pgt;
+			position = this.Judgesign.position;
+			position.y += 10000;
+			this.Judgesign.position = position;
+			position = this.wolf3.position;
+			position.y -= 10000;
+			this.wolf3.position = position;
 			yield return new WaitForSeconds(4.5f);
 			this.Judgeanime.CrossFade("sstill2", 0.1f);
 
-			float y4 = this.Radar.position.y + 10000;
-			Vector3 p4 = this.Radar.position;
-			p4.y = y4;
-			this.Radar.position = p4;
+			position = this.Radar.position;
+			position.y += 10000;
+			this.Radar.position = position;
 
 			if (this.RadarSound) this.RadarSound.Play();
 		}
@@ -467,10 +432,9 @@ public class UPDATEcubeL5 : MonoBehaviour
 				if (Mathf.Abs(this.NewDelta) > this.FasDelta)
 				{
 					this.FascistAnime.CrossFade("walk", 0.1f);
-					float y9 = this.Fascist.position.x + this.NewDelta / Mathf.Abs(this.NewDelta) * this.Speed;
-					Vector3 p9 = this.Fascist.position;
-					p9.x = y9;
-					this.Fascist.position = p9;
+					position = this.Fascist.position;
+					position.x += this.NewDelta / Mathf.Abs(this.NewDelta) * this.Speed;
+					this.Fascist.position = position;
 					yield return new WaitForSeconds(1.0f / 30);
 				}
 				else
@@ -480,10 +444,9 @@ public class UPDATEcubeL5 : MonoBehaviour
 					if (Mathf.Abs(this.NewDelta) > this.FasDelta)
 					{
 						this.FascistAnime.CrossFade("walk", 0.1f);
-						float y8 = this.Fascist.position.z + this.NewDelta / Mathf.Abs(this.NewDelta) * this.Speed;
-						Vector3 p8 = this.Fascist.position;
-						p8.z = y8;
-						this.Fascist.position = p8;
+						position = this.Fascist.position;
+						position.z += this.NewDelta / Mathf.Abs(this.NewDelta) * this.Speed;
+						this.Fascist.position = position;
 						yield return new WaitForSeconds(1.0f / 30);
 					}
 					else
@@ -493,33 +456,27 @@ public class UPDATEcubeL5 : MonoBehaviour
 						yield return new WaitForSeconds(3 + 1.0f / 3);
 
 						this.RocketStepCount = 12;
-						float y5 = this.Fascist.position.x;
-						Vector3 p5r = this.rocket.position;
-						p5r.x = y5;
-						this.rocket.position = p5r;
-						float y6 = this.Fascist.position.y;
-						Vector3 p6r = this.rocket.position;
-						p6r.y = y6;
-						this.rocket.position = p6r;
-						float y7 = this.Fascist.position.z;
-						Vector3 p7r = this.rocket.position;
-						p7r.z = y7;
-						this.rocket.position = p7r;
+						position = this.rocket.position;
+						position.x = this.Fascist.position.x;
+						this.rocket.position = position;
+						position = this.rocket.position;
+						position.y = this.Fascist.position.y;
+						this.rocket.position = position;
+						position = this.rocket.position;
+						position.z = this.Fascist.position.z;
+						this.rocket.position = position;
 						if (this.audio) this.audio.Play();
 						for (this.RocketStep = 0; this.RocketStep < this.RocketStepCount * 1.5f; this.RocketStep++)
 						{
-							float yr5 = this.rocket.position.x + (this.vec1.position.x - this.vec0.position.x) / this.RocketStepCount;
-							Vector3 pr5 = this.rocket.position;
-							pr5.x = yr5;
-							this.rocket.position = pr5;
-							float yr6 = this.rocket.position.y + (this.vec1.position.y - this.vec0.position.y) / this.RocketStepCount;
-							Vector3 pr6 = this.rocket.position;
-							pr6.y = yr6;
-							this.rocket.position = pr6;
-							float yr7 = this.rocket.position.z + (this.vec1.position.z - this.vec0.position.z) / this.RocketStepCount;
-							Vector3 pr7 = this.rocket.position;
-							pr7.z = yr7;
-							this.rocket.position = pr7;
+							position = this.rocket.position;
+							position.x += (this.vec1.position.x - this.vec0.position.x) / this.RocketStepCount;
+							this.rocket.position = position;
+							position = this.rocket.position;
+							position.y += (this.vec1.position.y - this.vec0.position.y) / this.RocketStepCount;
+							this.rocket.position = position;
+							position = this.rocket.position;
+							position.z += (this.vec1.position.z - this.vec0.position.z) / this.RocketStepCount;
+							this.rocket.position = position;
 							yield return new WaitForSeconds(1.0f / 30);
 						}
 						this.FascistAnime.CrossFade("idle", 0.1f);
@@ -550,10 +507,9 @@ public class UPDATEcubeL5 : MonoBehaviour
 
 			if (this.Mode == 0)
 			{
-				float ypl = this.Player.position.y + 1;
-				Vector3 ppl = this.Player.position;
-				ppl.y = ypl;
-				this.Player.position = ppl;
+				position = this.Player.position;
+				position.y += 1;
+				this.Player.position = position;
 			}
 
 			this.PlayerAnime.wrapMode = WrapMode.Loop;
@@ -567,10 +523,9 @@ public class UPDATEcubeL5 : MonoBehaviour
 	
 	public void Start()
 	{
-		float y = this.Radar.position.y - 10000;
-		Vector3 p = this.Radar.position;
-		p.y = y;
-		this.Radar.position = p;
+		Vector3 position = this.Radar.position;
+		position.y -= 10000;
+		this.Radar.position = position;
 	}
 	
 }
