@@ -57,12 +57,12 @@ public class buldeng : MonoBehaviour
             dataPos.x = 1;
             BuldDataTrans.position = dataPos;
             canhead.GetComponent<canheadl2>().MBehavior = 3;
-            Vector3 trenchPos = TrenColIn.localPosition;
-            trenchPos.x = 0.61f * -1;
-            TrenColIn.localPosition = trenchPos;
-            Vector3 trenchScale = TrenColIn.localScale;
-            trenchScale.z = 2;
-            TrenColIn.localScale = trenchScale;
+            Vector3 trenColInPos = TrenColIn.localPosition;
+            trenColInPos.x = 0.61f * -1;
+            TrenColIn.localPosition = trenColInPos;
+            Vector3 trenColInScale = TrenColIn.localScale;
+            trenColInScale.z = 2;
+            TrenColIn.localScale = trenColInScale;
             yield return new WaitForSeconds(2);
             BuldozerEmitter.emit = false;
         }

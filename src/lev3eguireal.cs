@@ -15,8 +15,8 @@ public class lev3eguireal : MonoBehaviour
         else
             Debug.Log("StartMenuGUI : GUI Skin object missing!");
 
-        GUIStyle s = new GUIStyle();
-        s.normal.background = backdrop;
+        GUIStyle backdropStyle = new GUIStyle();
+        backdropStyle.normal.background = backdrop;
 
         if (GUI.Button(Rect.MinMaxRect(Screen.width * 0.912f, Screen.height * 0.044f, Screen.width * 0.996f, Screen.height * 0.252f), "\n"))
         {

@@ -33,12 +33,12 @@ public class pdresstrigger : MonoBehaviour
             if (audio)
                 audio.Play();
             TrenogaEmitter.emit = false;
-            Vector3 trenchPos = TrenColIn.localPosition;
-            trenchPos.x = 0.5807155f * -1;
-            TrenColIn.localPosition = trenchPos;
-            Vector3 trenchScale = TrenColIn.localScale;
-            trenchScale.z = 1;
-            TrenColIn.localScale = trenchScale;
+            Vector3 trenColInPos = TrenColIn.localPosition;
+            trenColInPos.x = 0.5807155f * -1;
+            TrenColIn.localPosition = trenColInPos;
+            Vector3 trenColInScale = TrenColIn.localScale;
+            trenColInScale.z = 1;
+            TrenColIn.localScale = trenColInScale;
             Vector3 dataPos = BuldDataTransfer.position;
             dataPos.x = -1;
             BuldDataTransfer.position = dataPos;

@@ -51,7 +51,7 @@ public class trashenc_trenoga1_forl3 : MonoBehaviour
     public int biny = 6;
     public Transform anotherbin;
     public Transform thisbinin;
-    private int[][] lg = new int[11][];
+    private int[][] wallMap = new int[11][];
 
     public IEnumerator AnimeAddArg(float dx, float dz)
     {
@@ -78,17 +78,17 @@ public class trashenc_trenoga1_forl3 : MonoBehaviour
     {
         if (Suspended == 1) return;
 
-        lg[10] = new int[] { 1, 1, 1, 1, 1, 0, 0, 0, 0, 0, 0 };
-        lg[9] = new int[] { 1, 1, 1, 1, 1, 0, 0, 0, 0, 0, 0 };
-        lg[8] = new int[] { 1, 1, 1, 1, 1, 0, 0, 0, 0, 0, 0 };
-        lg[7] = new int[] { 1, 1, 1, 1, 0, 0, 0, 0, 0, 0, 0 };
-        lg[6] = new int[] { 1, 1, 1, 1, 0, 0, 0, 0, 0, 0, 0 };
-        lg[5] = new int[] { 1, 1, 1, 1, 0, 0, 0, 0, 0, 0, 0 };
-        lg[4] = new int[] { 1, 1, 1, 1, 0, 0, 0, 0, 0, 0, 0 };
-        lg[3] = new int[] { 1, 1, 1, 1, 0, 0, 0, 0, 0, 0, 0 };
-        lg[2] = new int[] { 1, 1, 1, 1, 0, 0, 0, 0, 0, 0, 0 };
-        lg[1] = new int[] { 1, 1, 1, 1, 0, 0, 0, 0, 0, 0, 0 };
-        lg[0] = new int[] { 1, 1, 1, 1, 0, 0, 0, 0, 0, 0, 0 };
+        wallMap[10] = new int[] { 1, 1, 1, 1, 1, 0, 0, 0, 0, 0, 0 };
+        wallMap[9] = new int[] { 1, 1, 1, 1, 1, 0, 0, 0, 0, 0, 0 };
+        wallMap[8] = new int[] { 1, 1, 1, 1, 1, 0, 0, 0, 0, 0, 0 };
+        wallMap[7] = new int[] { 1, 1, 1, 1, 0, 0, 0, 0, 0, 0, 0 };
+        wallMap[6] = new int[] { 1, 1, 1, 1, 0, 0, 0, 0, 0, 0, 0 };
+        wallMap[5] = new int[] { 1, 1, 1, 1, 0, 0, 0, 0, 0, 0, 0 };
+        wallMap[4] = new int[] { 1, 1, 1, 1, 0, 0, 0, 0, 0, 0, 0 };
+        wallMap[3] = new int[] { 1, 1, 1, 1, 0, 0, 0, 0, 0, 0, 0 };
+        wallMap[2] = new int[] { 1, 1, 1, 1, 0, 0, 0, 0, 0, 0, 0 };
+        wallMap[1] = new int[] { 1, 1, 1, 1, 0, 0, 0, 0, 0, 0, 0 };
+        wallMap[0] = new int[] { 1, 1, 1, 1, 0, 0, 0, 0, 0, 0, 0 };
 
         tiledim = Mathf.Abs(TileEdgeA.position.x - TileEdgeB.position.x);
         tiledim = tiledim / 11;
@@ -105,7 +105,7 @@ public class trashenc_trenoga1_forl3 : MonoBehaviour
             {
                 if (transform.position.x > PlayerPos.position.x)
                 {
-                    if (binx > 0 && lg[biny][binx - 1] != 1 && AddCond(binx, biny, binx - 1, biny))
+                    if (binx > 0 && wallMap[biny][binx - 1] != 1 && AddCond(binx, biny, binx - 1, biny))
                     {
                         if (IsWheeled != 0)
                         {
@@ -121,7 +121,7 @@ public class trashenc_trenoga1_forl3 : MonoBehaviour
                 }
                 else
                 {
-                    if (binx < 10 && lg[biny][binx + 1] != 1 && AddCond(binx, biny, binx + 1, biny))
+                    if (binx < 10 && wallMap[biny][binx + 1] != 1 && AddCond(binx, biny, binx + 1, biny))
                     {
                         if (IsWheeled != 0)
                         {
@@ -140,7 +140,7 @@ public class trashenc_trenoga1_forl3 : MonoBehaviour
             {
                 if (transform.position.z > PlayerPos.position.z)
                 {
-                    if (biny > 0 && lg[biny - 1][binx] != 1 && AddCond(binx, biny, binx, biny - 1))
+                    if (biny > 0 && wallMap[biny - 1][binx] != 1 && AddCond(binx, biny, binx, biny - 1))
                     {
                         if (IsWheeled != 0)
                         {
@@ -156,7 +156,7 @@ public class trashenc_trenoga1_forl3 : MonoBehaviour
                 }
                 else
                 {
-                    if (biny < 10 && lg[biny + 1][binx] != 1 && AddCond(binx, biny, binx, biny + 1))
+                    if (biny < 10 && wallMap[biny + 1][binx] != 1 && AddCond(binx, biny, binx, biny + 1))
                     {
                         if (IsWheeled != 0)
                         {

@@ -29,8 +29,8 @@ public class LevelLoadButton5 : MonoBehaviour
 		{
 			Debug.Log("StartMenuGUI : GUI Skin object missing!");
 		}
-		GUIStyle gUIStyle = new GUIStyle();
-		gUIStyle.normal.background = this.backdrop;
+		GUIStyle backdropStyle = new GUIStyle();
+		backdropStyle.normal.background = this.backdrop;
 		if (GUI.Button(Rect.MinMaxRect(Screen.width * 0.866f, Screen.height * 0.038f, Screen.width * 0.972f, Screen.height * 0.232f), "\n"))
 		{
 			this.isLoading = true;

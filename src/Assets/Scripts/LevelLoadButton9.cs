@@ -29,8 +29,8 @@ public class LevelLoadButton9 : MonoBehaviour
 		{
 			Debug.Log("StartMenuGUI : GUI Skin object missing!");
 		}
-		GUIStyle gUIStyle = new GUIStyle();
-		gUIStyle.normal.background = this.backdrop;
+		GUIStyle backdropStyle = new GUIStyle();
+		backdropStyle.normal.background = this.backdrop;
 		if (GUI.Button(Rect.MinMaxRect(Screen.width * 0.036f, Screen.height * 0.05f, Screen.width * 0.116f, Screen.height * 0.24f), "\n"))
 		{
 			this.isLoading = true;

@@ -21,8 +21,8 @@ public class lev5eguireal : MonoBehaviour
 	public void OnGUI()
 	{
 		if( gSkin )GUI.skin = gSkin; else Debug.Log( "StartMenuGUI : GUI Skin object missing!" );
-		GUIStyle gUIStyle = new GUIStyle();
-		gUIStyle.normal.background = backdrop;
+		GUIStyle backdropStyle = new GUIStyle();
+		backdropStyle.normal.background = backdrop;
 		if( GUI.Button( Rect.MinMaxRect(( Screen.width * 0.88f ), ( Screen.height * 0.104f ), ( Screen.width * 0.966f ), ( Screen.height * 0.306f )), "100\n" ))
 		{
 			isLoading = true;

@@ -20,8 +20,8 @@ public class lev5guireal : MonoBehaviour
 	public void OnGUI()
 	{
 		if( gSkin )GUI.skin = gSkin; else Debug.Log( "StartMenuGUI : GUI Skin object missing!" );
-		GUIStyle gUIStyle = new GUIStyle();
-		gUIStyle.normal.background = backdrop;
+		GUIStyle backdropStyle = new GUIStyle();
+		backdropStyle.normal.background = backdrop;
 		if( GUI.Button( Rect.MinMaxRect(( Screen.width * 0.954f ), ( Screen.height * 0.05f ), ( Screen.width * 0.982f ), ( Screen.height * 0.18f )), "\n" ))
 		{
 			isLoading = true;
