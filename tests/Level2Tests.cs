@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// B: level 2, the police costume, the dresser, the bulldozer, the camera head and the level screen.
+// Level 2: the police costume, the dresser, the bulldozer, the camera head and the level screen.
 public class Level2Tests : Scene
 {
 	Collider player;

@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// C: level 3, the helicopter show, the bins on their grid, the yellow robot, the creature, the ball and the final.
+// Level 3: the helicopter show, the bins on their grid, the yellow robot, the creature, the ball and the final.
 public class Level3Tests : Scene
 {
 	UPDATEcubeL3 BuildShow()

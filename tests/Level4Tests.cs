@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// D: level 4, balls carried to the beds, the robot, the hyperball, the bed platforms, the show and the finals.
+// Level 4: balls carried to the beds, the robot, the hyperball, the bed platforms, the show and the finals.
 public class Level4Tests : Scene
 {
 	Collider player;

@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// E: level 5, the tank's shots, the rocket and the cloud, the level screens, the level's life and the camera head.
+// Level 5: the tank's shots, the rocket and the cloud, the level screens, the level's life and the camera head.
 public class Level5Tests : Scene
 {
 	static Collider Plane()

@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// F: level 6 and chapter 5, the sequences that a scene starts with a flag on UPDATEcubeL6 and that its menu
+// Level 6 and chapter 5: the sequences that a scene starts with a flag on UPDATEcubeL6 and that its menu
 // script reads, the elevator, the bound picture, the level's completion, its show and the bus scenes.
 public class Level6Tests : Scene
 {

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// A: the intro switches, the skip and level buttons, the end screens and the main-menu backdrop.
+// The intro switches, the skip and level buttons, the end screens and the main-menu backdrop.
 public class SceneFlowTests : Scene
 {
 	[Theory]
