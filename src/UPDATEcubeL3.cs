@@ -130,7 +130,7 @@ public class UPDATEcubeL3 : MonoBehaviour
 			}
 			for (stepIndex = 0; stepIndex < BROT; stepIndex++)
 			{
-				movingCube.Rotate(0, 0, 90 / BROT);
+				movingCube.Rotate(0, 0, 90f / BROT);
 				yield return new WaitForSeconds(15 / 450f);
 			}
 			for (stepIndex = 0; stepIndex < stepsPerSegment * segmentSpeed2; stepIndex++)
@@ -145,7 +145,7 @@ public class UPDATEcubeL3 : MonoBehaviour
 			}
 			for (stepIndex = 0; stepIndex < BROT; stepIndex++)
 			{
-				movingCube.Rotate(0, 0, -90 / BROT);
+				movingCube.Rotate(0, 0, -90f / BROT);
 				yield return new WaitForSeconds(15 / 450f);
 			}
 			for (stepIndex = 0; stepIndex < stepsPerSegment * segmentSpeed3; stepIndex++)
@@ -160,7 +160,7 @@ public class UPDATEcubeL3 : MonoBehaviour
 			}
 			for (stepIndex = 0; stepIndex < BROT; stepIndex++)
 			{
-				movingCube.Rotate(0, 0, 90 / BROT);
+				movingCube.Rotate(0, 0, 90f / BROT);
 				yield return new WaitForSeconds(15 / 450f);
 			}
 			for (stepIndex = 0; stepIndex < stepsPerSegment * segmentSpeed4; stepIndex++)
@@ -175,7 +175,7 @@ public class UPDATEcubeL3 : MonoBehaviour
 			}
 			for (stepIndex = 0; stepIndex < BROT; stepIndex++)
 			{
-				movingCube.Rotate(0, 0, -90 / BROT);
+				movingCube.Rotate(0, 0, -90f / BROT);
 				yield return new WaitForSeconds(15 / 450f);
 			}
 			for (stepIndex = 0; stepIndex < stepsPerSegment * segmentSpeed5; stepIndex++)
@@ -200,7 +200,7 @@ public class UPDATEcubeL3 : MonoBehaviour
 			}
 			for (stepIndex = 0; stepIndex < BROT; stepIndex++)
 			{
-				movingCube.Rotate(0, 0, 90 / BROT);
+				movingCube.Rotate(0, 0, 90f / BROT);
 				yield return new WaitForSeconds(15 / 450f);
 			}
 			for (stepIndex = 0; stepIndex < stepsPerSegment * segmentSpeed7; stepIndex++)
@@ -215,7 +215,7 @@ public class UPDATEcubeL3 : MonoBehaviour
 			}
 			for (stepIndex = 0; stepIndex < BROT; stepIndex++)
 			{
-				movingCube.Rotate(0, 0, -90 / BROT);
+				movingCube.Rotate(0, 0, -90f / BROT);
 				yield return new WaitForSeconds(15 / 450f);
 			}
 			for (stepIndex = 0; stepIndex < stepsPerSegment * segmentSpeed8 * 0.9f; stepIndex++)

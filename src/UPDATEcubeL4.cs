@@ -802,7 +802,7 @@ public class UPDATEcubeL4 : MonoBehaviour {
 				loopIndex = 0;
 				while ( loopIndex < BROT )
 				{
-					landingTransform.Rotate( 0, 0, ( 90 / BROT ) );
+					landingTransform.Rotate( 0, 0, ( 90f / BROT ) );
 					yield return new WaitForSeconds( 0.033333335f );
 					++loopIndex;
 				}
@@ -821,7 +821,7 @@ public class UPDATEcubeL4 : MonoBehaviour {
 					loopIndex = 0;
 					while ( loopIndex < BROT )
 					{
-						landingTransform.Rotate( 0, 0, ( -90 / BROT ) );
+						landingTransform.Rotate( 0, 0, ( -90f / BROT ) );
 						yield return new WaitForSeconds( 0.033333335f );
 						++loopIndex;
 					}

@@ -48,9 +48,9 @@ public class Level3Tests : Scene
 		Assert.Equal("1,2,4,1,2,4", string.Join(",", lights.Where(l => l != "").Take(6)));
 		Assert.Equal("1,2,1,2", string.Join(",", heli.Skip(1).Take(4)));
 		Assert.Equal(-6.7f, muhaTime, 0.1f);
-		// The path runs 79 along x, and each turn is 20 steps of 90 / 20 = 4 degrees in whole numbers.
+		// The path runs 79 along x, and each turn is 20 steps of 90 / 20 = 4.5 degrees.
 		Assert.Equal(179, farthest, 0.01f);
-		Assert.Equal(Quaternion.Euler(0, 0, 80).z, turn, 0.001f);
+		Assert.Equal(Quaternion.Euler(0, 0, 90).z, turn, 0.001f);
 		Assert.Equal(1, Math.Abs(show.movingCube.rotation.w), 0.001f);
 		Assert.InRange(home, 35, 36);
 		AssertAt(show.movingCube, 0, -50, 0);

@@ -216,9 +216,10 @@ public class Level4Tests : Scene
 		Engine.Step();
 		Engine.Enter(cube, player);
 		List<string> coach = new List<string>(), shaking = new List<string>(), bed = new List<string>(), deployed = new List<string>(), lights = new List<string>(), heli = new List<string>();
-		float shown = 0, dropped = 0, dropX = 0, red = 0;
+		float shown = 0, dropped = 0, dropX = 0, red = 0, turn = 0;
 		Watch(30, () =>
 		{
+			turn = Math.Max(turn, Math.Abs(cube.landingTransform.rotation.z));
 			Note(coach, (Enumerable.Range(0, 5).OrderBy(i => Math.Abs(points[i].position.x - cube.coach.position.x)).First() + 1).ToString());
 			Note(shaking, string.Concat(Enumerable.Range(0, 3).Where(i => scr[i].position.y > 0).Select(i => i + 1)));
 			Note(bed, new[] { "legs", "fromsidetoside", "tyaga" }.FirstOrDefault(cube.bed1.IsPlaying));
@@ -239,6 +240,7 @@ public class Level4Tests : Scene
 		Assert.InRange(shown, 2.4f, 3);
 		Assert.InRange(dropped - shown, 8.2f, 8.4f);
 		Assert.Equal(125.1875f, dropX, 0.01f);
+		Assert.Equal(Quaternion.Euler(0, 0, 90).z, turn, 0.001f);
 		Assert.InRange(red, 101.9f, 102.1f);
 	}
 

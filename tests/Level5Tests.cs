@@ -42,8 +42,10 @@ public class Level5Tests : Scene
 		Assert.True(shot.block2a.IsPlaying("1stwaive"));
 		Assert.True(shot.ExplSound.isPlaying);
 		Until(() => shot.block1fire.emit);
-		Until(() => shot.RadarSound.isPlaying);
-		AssertAt(shot.Judge, 15, 0, 15, 0.11f);
+		float turn = 0;
+		Until(() => { turn = Math.Max(turn, Math.Abs(shot.Judge.rotation.z)); return shot.RadarSound.isPlaying; });
+		Assert.Equal(Quaternion.Euler(0, 0, 100).z, turn, 0.001f);
+		AssertAt(shot.Judge, 14.9f, 0, 14.9f);
 		AssertAt(shot.RadarNext, 0, 6, 0);
 		Assert.True(shot.Judgeanime.IsPlaying("sstill2"));
 	}
@@ -64,6 +66,7 @@ public class Level5Tests : Scene
 	{
 		shot2script shot = Wired<shot2script>();
 		Place(shot.Stone1, 0, 7, 0);
+		Place(shot.Jpath2, 9.9f, 0, 0);
 		Engine.Step();
 		AssertAt(shot.Stone1, 0, -9993, 0);
 		Engine.Enter(shot, Something());
@@ -71,7 +74,10 @@ public class Level5Tests : Scene
 		Assert.InRange(Until(() => shot.block2lexpl.emit && shot.block2rexpl.emit), 5.6f, 5.7f);
 		Assert.InRange(Until(() => shot.Stone1.position.y == 7), 3.4f, 3.6f);
 		Assert.True(shot.Stone1a.IsPlaying("Take 001"));
-		Until(() => shot.RadarSound.isPlaying);
+		float turn = 0;
+		Until(() => { turn = Math.Max(turn, Math.Abs(shot.Judge.rotation.z)); return shot.RadarSound.isPlaying; });
+		Assert.Equal(Quaternion.Euler(0, 0, 170).z, turn, 0.001f);
+		AssertAt(shot.Judge, 9.9f, 0, 0);
 	}
 
 	shot3script ThirdShot(float planeHeight)
@@ -79,6 +85,7 @@ public class Level5Tests : Scene
 		shot3script shot = Wired<shot3script>();
 		Place(shot.plane2, 0, planeHeight, 0);
 		Place(shot.winlight, 0, 8, 0);
+		Place(shot.Jpath2, 9.9f, 0, 0);
 		shot.OtherSound1.Play();
 		Engine.Step();
 		AssertAt(shot.winlight, 0, -9992, 0);
@@ -94,6 +101,9 @@ public class Level5Tests : Scene
 	{
 		shot3script shot = ThirdShot(0);
 		Assert.Equal(1, shot.FinalAchieved);
+		Until(() => shot.Judge.position.y < 0);
+		AssertAt(shot.Judge, 9.9f, -10000, 0);
+		Assert.Equal(Quaternion.Euler(0, 0, 60).z, shot.Judge.rotation.z, 0.001f);
 		Assert.True(shot.FinalSound.isPlaying);
 		Assert.False(shot.OtherSound1.isPlaying);
 	}
@@ -244,7 +254,7 @@ public class Level5Tests : Scene
 		Engine.Step();
 		Assert.True(cube.PTrain.emit);
 		List<string> radar = new List<string>(), wolf = new List<string>();
-		float vent = 0, nearJpath2 = 100, nearJpath3 = 100, scary = 0;
+		float vent = 0, nearJpath2 = 100, nearJpath3 = 100, scary = 0, corner = 0;
 		float ptrainOff = Until(() =>
 		{
 			vent = Math.Max(vent, Math.Abs(cube.venttr.rotation.y));
@@ -258,13 +268,15 @@ public class Level5Tests : Scene
 		{
 			nearJpath2 = Math.Min(nearJpath2, Math.Abs(cube.Judge.position.x - 4.9f) + Math.Abs(cube.Judge.position.z));
 			nearJpath3 = Math.Min(nearJpath3, Math.Abs(cube.Judge.position.x - 4.9f) + Math.Abs(cube.Judge.position.z - 4.9f));
+			if (cube.Judge.position.z > 1 && cube.Judge.position.z < 4) corner = cube.Judge.rotation.z;
 			Note(wolf, cube.wolf3.position.y > 0.99f ? "top" : "");
 			if (scary == 0 && cube.Judgeanime.IsPlaying("scarydog")) scary = cube.WolfCycle;
 			return cube.RadarSound.isPlaying;
 		});
-		Assert.InRange(nearJpath2, 0, 0.11f);
-		Assert.InRange(nearJpath3, 0, 0.21f);
-		AssertAt(cube.Judge, 15, 0, 5, 0.11f);
+		Assert.InRange(nearJpath2, 0, 0.01f);
+		Assert.InRange(nearJpath3, 0, 0.01f);
+		Assert.Equal(Quaternion.Euler(0, 0, -20).z, corner, 0.001f);
+		AssertAt(cube.Judge, 14.8f, 0, 4.9f);
 		Assert.Equal(6, wolf.Count(w => w == "top"));
 		Assert.Equal(3, scary);
 		AssertAt(cube.wolf3, 0, -9999.5f, 0);

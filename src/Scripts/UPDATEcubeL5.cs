@@ -305,8 +305,8 @@ public class UPDATEcubeL5 : MonoBehaviour
 			this.wolf3.position = position;
 
 			this.NJunit = 50;
-			this.JudgeStepZ = (this.Jpath2.position.z - this.Jpath1.position.z) / (this.NJunit - 1);
-			this.JudgeStepX = (this.Jpath2.position.x - this.Jpath1.position.x) / (this.NJunit - 1);
+			this.JudgeStepZ = (this.Jpath2.position.z - this.Jpath1.position.z) / this.NJunit;
+			this.JudgeStepX = (this.Jpath2.position.x - this.Jpath1.position.x) / this.NJunit;
 			position = this.Judge.position;
 			position.y -= 10000;
 			this.Judge.position = position;
@@ -330,12 +330,12 @@ public class UPDATEcubeL5 : MonoBehaviour
 			}
 			for (this.JudgeStep = 0; this.JudgeStep < 3; this.JudgeStep++)
 			{
-				this.Judge.Rotate(0, 0, 0 - 20 / 3);
+				this.Judge.Rotate(0, 0, 0 - 20f / 3);
 				yield return new WaitForSeconds(1.0f / 30);
 			}
 
-			this.JudgeStepZ = (this.Jpath3.position.z - this.Jpath2.position.z) / (this.NJunit - 1);
-			this.JudgeStepX = (this.Jpath3.position.x - this.Jpath2.position.x) / (this.NJunit - 1);
+			this.JudgeStepZ = (this.Jpath3.position.z - this.Jpath2.position.z) / this.NJunit;
+			this.JudgeStepX = (this.Jpath3.position.x - this.Jpath2.position.x) / this.NJunit;
 
 			for (this.JudgeStep = 0; this.JudgeStep < this.NJunit; this.JudgeStep++)
 			{
@@ -350,12 +350,12 @@ public class UPDATEcubeL5 : MonoBehaviour
 
 			for (this.JudgeStep = 0; this.JudgeStep < 3; this.JudgeStep++)
 			{
-				this.Judge.Rotate(0, 0, 0 + 20 / 3);
+				this.Judge.Rotate(0, 0, 0 + 20f / 3);
 				yield return new WaitForSeconds(1.0f / 30);
 			}
 
-			this.JudgeStepZ = (this.Jpath4.position.z - this.Jpath3.position.z) / (2 * this.NJunit - 1);
-			this.JudgeStepX = (this.Jpath4.position.x - this.Jpath3.position.x) / (2 * this.NJunit - 1);
+			this.JudgeStepZ = (this.Jpath4.position.z - this.Jpath3.position.z) / (2 * this.NJunit);
+			this.JudgeStepX = (this.Jpath4.position.x - this.Jpath3.position.x) / (2 * this.NJunit);
 
 			for (this.JudgeStep = 0; this.JudgeStep < 2 * this.NJunit; this.JudgeStep++)
 			{

@@ -94,14 +94,14 @@ public class shot2script : MonoBehaviour
 		LoopIndex = 0;
 		while(LoopIndex < RJunit)
 		{
-		 Judge.Rotate(0,0, -170/RJunit);
+		 Judge.Rotate(0,0, -170f/RJunit);
 		 yield return new WaitForSeconds(0.033333335f);
 		 LoopIndex = LoopIndex+1;
 		}
 		
 		
-		StepZ = (Jpath2.position.z - Judge.position.z)/(2*NJunit-1);
-		StepX = (Jpath2.position.x - Judge.position.x)/(2*NJunit-1);
+		StepZ = (Jpath2.position.z - Judge.position.z)/(2*NJunit);
+		StepX = (Jpath2.position.x - Judge.position.x)/(2*NJunit);
 		LoopIndex = 0;
        while(LoopIndex < 2*NJunit)
        {  
@@ -113,7 +113,7 @@ public class shot2script : MonoBehaviour
 	   LoopIndex = 0;
 	   	while(LoopIndex < RJunit)
 		{
-		 Judge.Rotate(0,0, 170/RJunit);
+		 Judge.Rotate(0,0, 170f/RJunit);
 		 yield return new WaitForSeconds(0.033333335f);
 		 LoopIndex = LoopIndex+1;
 		}

@@ -101,14 +101,14 @@ public class shot3script : MonoBehaviour
 		LoopIndex = 0;
 		while(LoopIndex < RJunit)
 		{
-		 Judge.Rotate(0,0,  60/RJunit);
+		 Judge.Rotate(0,0,  60f/RJunit);
 		 yield return new WaitForSeconds(0.033333335f);
 		 LoopIndex = LoopIndex+1;
 		}
 		
 		
-		StepZ = (Jpath2.position.z - Judge.position.z)/(2*NJunit-1);
-		StepX = (Jpath2.position.x - Judge.position.x)/(2*NJunit-1);
+		StepZ = (Jpath2.position.z - Judge.position.z)/(2*NJunit);
+		StepX = (Jpath2.position.x - Judge.position.x)/(2*NJunit);
 		LoopIndex = 0;
        while(LoopIndex < 2*NJunit)
        {  

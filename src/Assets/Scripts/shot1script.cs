@@ -86,11 +86,11 @@ public class shot1script : MonoBehaviour
 			RJunit = 11;
 			for( LoopIndex = 0; LoopIndex < RJunit; LoopIndex++ )
 			{
-				Judge.Rotate( 0, 0, ( 100 / RJunit ));
+				Judge.Rotate( 0, 0, ( 100f / RJunit ));
 				yield return new WaitForSeconds( 0.033333335f );
 			}
-			StepZ = ( Jpath2.position.z - Judge.position.z ) / ( 3 * NJunit - 1 );
-			StepX = ( Jpath2.position.x - Judge.position.x ) / ( 3 * NJunit - 1 );
+			StepZ = ( Jpath2.position.z - Judge.position.z ) / ( 3 * NJunit );
+			StepX = ( Jpath2.position.x - Judge.position.x ) / ( 3 * NJunit );
 			for( LoopIndex = 0; LoopIndex < 3 * NJunit; LoopIndex++ )
 			{
 				Vector3 position = Judge.position;
@@ -103,7 +103,7 @@ public class shot1script : MonoBehaviour
 			}
 			for( LoopIndex = 0; LoopIndex < RJunit; LoopIndex++ )
 			{
-				Judge.Rotate( 0, 0, ( -100 / RJunit ));
+				Judge.Rotate( 0, 0, ( -100f / RJunit ));
 				yield return new WaitForSeconds( 0.033333335f );
 			}
 			Judgeanime.CrossFade( "sstill2", 0.1f );
